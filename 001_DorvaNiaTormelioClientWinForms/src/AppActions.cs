@@ -1,0 +1,6 @@
+namespace DorvaNia.Tormelio.Client.Win.Forms {
+   public class AppActions {
+
+   }
+
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using log4net;
+
+namespace Solritro.Client.Core.Connection
+{
+    public abstract class AbstractConnectionString
+    {
+        private readonly Dictionary<string, string> parts = new Dictionary<string, string>();
+
+        protected AbstractConnectionString(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return;
+            var parts = text.Contains(';') ? text.Split(';') : new[] {text};
+            foreach (var s in parts)
+            {
+                if (s.Contains('='))
+                {
+                    var ps = s.Split('=');
+                    this.parts.Add(ps[0], ps[1]);
+                }
+            }
+        }
+
+        public override string ToString()
+        {
+            var result = "";
+            foreach (var p in parts)
+            {
+                var part = string.Format("{0}={1}", p.Key, p.Value);
+                if (result.Length > 0) result += ";" + part;
+                else result = part;
+            }
+            return result;
+        }
+
+        public string this[string index]
+        {
+            get { return parts[index]; }
+            set { parts[index] = value; }
+        }
+
+        public void Add(string key, string value)
+        {
+            parts.Add(key, value);
+        }
+
+        protected void AddIfMissing(string key)
+        {
+            if (!parts.Keys.Contains(key))
+            {
+                parts.Add(key, string.Empty);
+            }
+        }
+    }
+
+    public class SqliteConnectionString : AbstractConnectionString
+    {
+        public SqliteConnectionString(string text) : base(text)
+        {
+        }
+
+        public string Database
+        {
+            get { return this["Data Source"]; }
+            set { this["Data Source"] = value; }
+        }
+
+        public string Password
+        {
+            get { return this["Password"]; }
+            set { this["Password"] = value; }
+        }
+
+        public static string GetDatabaseFile(string connection)
+        {
+            var connectionString = connection.Split(';');
+            foreach (var s in connectionString)
+            {
+                if (s.Contains("Data Source="))
+                {
+                    return s.Split('=')[1];
+                }
+            }
+            return string.Empty;
+        }
+
+        public static string SetDatabaseFile(string connection, string file)
+        {
+            var connectionString = connection.Split(';');
+            for (var i = 0; i < connectionString.Length; i++)
+            {
+                if (connectionString[i].Contains("Data Source="))
+                {
+                    connectionString[i] = "Data Source=" + file;
+                    return string.Join(";", connectionString);
+                }
+            }
+            return string.Empty;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Solritro.Client.Core.Gui
+{
+    public enum GroupType
+    { 
+        Public = 0,
+        Edit = 1
+    }
+}

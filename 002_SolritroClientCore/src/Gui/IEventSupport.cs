@@ -1,0 +1,7 @@
+namespace Solritro.Client.Core.Gui
+{
+    public interface IEventSupport
+    {
+        bool EventsEnabled { set; get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Solritro.Client.Core.Gui
+{
+    public interface IPrintControl : IGuiControl
+    {
+        object PrintControl { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Tormelio.Client.Core
+{
+    public delegate void FileTransferProgressDelegate(string name, int pct);
+}

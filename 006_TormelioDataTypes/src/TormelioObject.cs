@@ -1,0 +1,48 @@
+using DevExpress.Xpo;
+using DevExpress.Data.Filtering;
+using DevExpress.Xpo.Metadata;
+using Solritro.Data.Core;
+
+namespace Tormelio.Data.Types
+{
+    [NonPersistent]
+    [MemberDesignTimeVisibility(false)]
+    public abstract class TormelioObject: XPObject, IDomainObject
+    {
+        public abstract string RecordInfo { get; }
+        public abstract void ApplyDefaultValues();
+
+        protected TormelioObject(Session session, bool applyDefaults)
+            : base(session)
+        {
+            if (applyDefaults)
+            {
+                ApplyDefaultValues();
+            }
+        }
+
+        private TormelioObject() { }
+        private TormelioObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
+
+        public override void AfterConstruction()
+        {
+            base.AfterConstruction();
+        }
+
+        #region IDomainObject Members
+
+        void IDomainObject.SetMemberValue(string p, object r)
+        {
+            base.SetMemberValue(p, r);
+        }
+
+        int IDomainObject.Oid
+        {
+            get
+            {
+                return base.Oid;
+            }
+        }
+        #endregion
+    }
+}
