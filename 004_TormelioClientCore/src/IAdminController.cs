@@ -1,5 +1,4 @@
 using Solritro.Client.Core;
-using Solritro.Client.Core.Exceptions;
 using Solritro.Client.Core.Gui;
 
 namespace Tormelio.Client.Core

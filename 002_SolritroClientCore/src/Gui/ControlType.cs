@@ -6,6 +6,9 @@ namespace Solritro.Client.Core.Gui
         List = 1,
         Edit = 2,
         Print = 3,
-        View = 4
+        View = 4,
+        ModalForm = View,
+        Dock = List,
+        ModalDialog = Edit
     }
 }

@@ -286,6 +286,7 @@ namespace Solritro.Client.Core.Gui
                 if (BreadcrumbList.Count > 0)
                 {
                     IGuiControl ctl = BreadcrumbList.Last();
+                    BreadcrumbList.Remove(ctl);
                     IGuiControl oldCtl = MainForm.ControlInContainer;
 
                     if (oldCtl != null)

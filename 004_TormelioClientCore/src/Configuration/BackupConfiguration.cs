@@ -1,5 +1,4 @@
 using System;
-using Solritro.Client.Core.Configuration;
 
 namespace Tormelio.Client.Core.Configuration
 {

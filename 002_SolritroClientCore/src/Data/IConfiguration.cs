@@ -1,0 +1,6 @@
+namespace Solritro.Data.Core
+{
+    public interface IConfiguration : IDomainObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Solritro.Client.Core.Gui
+{
+    public interface IEditControl : IGuiControl
+    {
+    }
+}
