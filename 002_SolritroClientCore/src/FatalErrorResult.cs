@@ -8,5 +8,7 @@ namespace Solritro.Client.Core
         OK = 0,
         Cancel = 1,
         Fix = 2,
+        Quit = OK,
+        Retry = Fix,
     }
 }
