@@ -3,7 +3,6 @@ using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 using Solritro.Data.Core;
 using DevExpress.Xpo.Metadata;
-using Solritro.Repository.Core;
 
 namespace Tormelio.Data.Types
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DevExpress.Xpo;
 using Solritro.Data.Core;
-using Solritro.Repository.Core;
 
 namespace Tormelio.Data.Types
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Xpo;
-using Solritro.Client.Core.DocumentModel;
 
 namespace Tormelio.Data.Types
 {

@@ -14,6 +14,7 @@ namespace Tormelio.Data.Types
             None = 0,
             ManageConfiguration = 1,
             Reserved0 = 2,
+            DeleteDocumentEvent = Reserved0,
             Reserved1 = 4,
             EditDocument = 8,
             AddDocument = 16,
@@ -335,7 +336,7 @@ namespace Tormelio.Data.Types
             using (Session session = new Session())
             {
                 List<User> users = (from u in new XPQuery<User>(session)
-                                    where u.userLogin == login &&
+                                    where u.UserLogin == login &&
                                         u.FirstName == string.Empty && u.LastName == string.Empty
                                     select u).ToList();
  
