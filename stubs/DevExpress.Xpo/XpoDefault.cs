@@ -21,9 +21,15 @@ namespace DevExpress.Xpo
     {
         public static IDataLayer DataLayer { get; set; }
 
-        /// <summary>Opens a data layer from "Data Source=path[;Password=...]" (a SQLite file, created when missing).</summary>
+        /// <summary>
+        /// Opens a data layer from "Data Source=path[;Password=...]" (a SQLite file, created when missing), or from
+        /// "Data Source={net.tcp|http}://host:port/tormelio.svc" (the data server; connects now).
+        /// </summary>
         public static IDataLayer GetDataLayer(string connectionString, AutoCreateOption autoCreateOption)
         {
+            string source = SimpleDataLayer.GetDataSource(connectionString) ?? string.Empty;
+            if (source.StartsWith("net.tcp://", StringComparison.OrdinalIgnoreCase) || source.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
+                return new RemoteDataLayer(source, autoCreateOption);
             return new SimpleDataLayer(connectionString, autoCreateOption);
         }
     }
@@ -46,7 +52,13 @@ namespace DevExpress.Xpo
             connection.Open();
         }
 
-        public IDbConnection Connection { get { return connection; } }
+        /// <summary>For a layer that runs the statements elsewhere (overrides Execute, Select, Insert, BeginTransaction).</summary>
+        protected SimpleDataLayer(AutoCreateOption autoCreateOption)
+        {
+            AutoCreateOption = autoCreateOption;
+        }
+
+        public virtual IDbConnection Connection { get { return connection; } }
         public AutoCreateOption AutoCreateOption { get; private set; }
 
         // Backslash paths (Windows form) are turned into '/' paths where the platform uses '/'.
@@ -76,7 +88,7 @@ namespace DevExpress.Xpo
             return command;
         }
 
-        internal int Execute(string sql, params object[] parameters)
+        internal virtual int Execute(string sql, params object[] parameters)
         {
             try
             {
@@ -96,7 +108,7 @@ namespace DevExpress.Xpo
             return Select(sql, out columns, parameters);
         }
 
-        internal List<object[]> Select(string sql, out string[] columns, params object[] parameters)
+        internal virtual List<object[]> Select(string sql, out string[] columns, params object[] parameters)
         {
             var rows = new List<object[]>();
             try
@@ -124,7 +136,7 @@ namespace DevExpress.Xpo
             return rows;
         }
 
-        internal long Insert(string sql, params object[] parameters)
+        internal virtual long Insert(string sql, params object[] parameters)
         {
             lock (connection)
             {
@@ -133,7 +145,7 @@ namespace DevExpress.Xpo
             }
         }
 
-        internal IDbTransaction BeginTransaction()
+        internal virtual IDbTransaction BeginTransaction()
         {
             if (connection.State != ConnectionState.Open)
                 connection.Open();
@@ -180,7 +192,7 @@ namespace DevExpress.Xpo
                     member.Unique ? " WHERE [GCRecord] IS NULL" : string.Empty));
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             connection.Dispose();
         }
