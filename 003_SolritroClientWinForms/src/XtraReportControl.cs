@@ -50,9 +50,8 @@ namespace Solritro.Client.Win.Forms
 		}
 
         protected XtraReportControl(Dictionary<string, object> editParams)
+			: this()
 		{
-			InitializeComponent();
-
 			// The "Oid" value must be a boxed int, or the cast throws InvalidCastException.
 			if ((editParams != null) && (editParams.ContainsKey("Oid")))
 				id = (int) editParams["Oid"];

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Solritro.Client.Win.Forms.Properties;
 
 namespace Solritro.Client.Win.Forms.Extensions
 {

@@ -268,6 +268,7 @@ namespace Solritro.Client.Win.Forms.Extensions
                 gridView.MouseMove -= new MouseEventHandler(gridView_MouseMove);
                 gridView.MouseLeave -= new EventHandler(gridView_MouseLeave);
                 gridView.CustomDrawCell -= new RowCellCustomDrawEventHandler(gridView_CustomDrawCell);
+                gridView.CustomColumnDisplayText -= new CustomColumnDisplayTextEventHandler(gridView_CustomColumnDisplayText);
                 gridView.MouseUp -= new MouseEventHandler(gridView_MouseUp);
                 gridView.RowCountChanged -= new EventHandler(gridView_RowCountChanged);
                 gridView = null;
@@ -371,7 +372,7 @@ namespace Solritro.Client.Win.Forms.Extensions
 
                 Names = names.ToArray();
                 Text = string.Format(Template, Names);
-                Blocks = GetBlocks(Text, Links);
+                Blocks = GetBlocks(Template, Links);
                 UpdateDisplayText();
             }
 
