@@ -127,7 +127,8 @@ namespace DevExpress.Utils
         public void ApplyTo(Control c)
         {
             if (c == null) return;
-            if (options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor;
+            // A text box takes no transparent back colour; it keeps its own.
+            if (options.UseBackColor && !backColor.IsEmpty && !(backColor.A < 255 && c is TextBoxBase)) c.BackColor = backColor;
             if (options.UseForeColor && !foreColor.IsEmpty) c.ForeColor = foreColor;
             if (options.UseFont && font != null) c.Font = font;
         }

@@ -57,15 +57,17 @@ namespace Tormelio.Tests
         public bool DeleteAnswer { get; set; }
         public string LastQuestion { get; private set; }
         public string LastError { get; private set; }
+        public string LastWarning { get; private set; }
+        public bool YesNoAnswer { get; set; }
 
         public bool AskForSave(string record) { LastQuestion = "save " + record; return SaveAnswer; }
         public bool AskForDelete(string record) { LastQuestion = "delete " + record; return DeleteAnswer; }
         public void ShowError(Exception ex) { LastError = ex.Message; }
         public void ShowError(string message) { LastError = message; }
         public void ShowInfo(string text) { }
-        public void ShowWarning(string message) { }
+        public void ShowWarning(string message) { LastWarning = message; }
         public FatalErrorResult ShowFatalError(string message, string fixButtonCaption) { return FatalErrorResult.Quit; }
-        public bool AskYesNo(string message, bool defaultButtonIsYes) { return false; }
+        public bool AskYesNo(string message, bool defaultButtonIsYes) { LastQuestion = message; return YesNoAnswer; }
         public bool AskYesNoWithWarning(string message, bool defaultButtonIsYes) { return false; }
         public bool AskYesNoWithError(string message, bool defaultButtonIsYes) { LastQuestion = message; return false; }
         public void UpdateCaption(string newCaption) { }

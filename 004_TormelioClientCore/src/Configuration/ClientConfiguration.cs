@@ -135,6 +135,15 @@ namespace Tormelio.Client.Core.Configuration
             set { SetValue("ActivationID", value); }
         }
 
+        /// <summary>
+        /// Address of the licence server that IAdminController.ActivateApplication asks.
+        /// </summary>
+        public string LicenceServerUrl
+        {
+            get { return GetString("LicenceServerUrl", "http://127.0.0.1:8731/"); }
+            set { SetValue("LicenceServerUrl", value); }
+        }
+
         public Version ClientVersion
         {
             get { return (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version; }

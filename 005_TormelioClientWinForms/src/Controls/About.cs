@@ -3,7 +3,6 @@ using System.Text;
 using System.Reflection;
 using Tormelio.Client.Core;
 using Solritro.Client.Win.Forms;
-using Solritro.Client.Win.Forms.EmptyViewControl;
 using Tormelio.Data.Types;
 
 namespace Tormelio.Client.Win.Forms.Controls
@@ -86,7 +85,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             //...to implement custom permissions
             if (User.LoggedInUser != null)
                 buttonEditLicence.Properties.Buttons[0].Visible = User.LoggedInUser.
-                    CheckPermissions(User.UserPermissions.EditPrincipalSettings);
+                    CheckPermissions(User.UserPermissions.ManageConfiguration);
             //...or no permissions for non admin users
             else
                 buttonEditLicence.Properties.Buttons[0].Visible = false;            

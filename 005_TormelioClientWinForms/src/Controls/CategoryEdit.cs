@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Solritro.Client.Core.Extensions;
 using Solritro.Client.Win.Forms.Extensions;
-using Solritro.Client.Win.Forms.Extensions.GridButtonHelper;
-using Solritro.Client.Win.Forms.SimpleDataControl;
+using static Solritro.Client.Win.Forms.Extensions.GridButtonHelper;
+using static Solritro.Client.Win.Forms.SimpleDataControl;
 using Tormelio.Client.Core;
 using Tormelio.Client.Core.Configuration;
 using Tormelio.Client.Win.Forms.Controls.Base;
@@ -128,8 +128,8 @@ namespace Tormelio.Client.Win.Forms.Controls
 							case Solritro.Client.Core.Gui.DateRangeFilterEnum.TodayPlusMinus1Month: s = Strings.DateFilterTodayPlusMinus1Month; break;
 							case Solritro.Client.Core.Gui.DateRangeFilterEnum.TodayPlusMinus3Months: s = Strings.DateFilterTodayPlusMinus3Months; break;
 							case Solritro.Client.Core.Gui.DateRangeFilterEnum.TodayPlusMinus6Months: s = Strings.DateFilterTodayPlusMinus6Months; break;
-							case Solritro.Client.Core.Gui.DateRangeFilterEnum.ThisYear: s = Strings.DateFilterThisYear; break;
-							case Solritro.Client.Core.Gui.DateRangeFilterEnum.LastTwoYears: s = Strings.DateFilterLastTwoYears; break;
+							case Solritro.Client.Core.Gui.DateRangeFilterEnum.CurrentYear: s = Strings.DateFilterThisYear; break;
+							case Solritro.Client.Core.Gui.DateRangeFilterEnum.CurrentAndLastYear: s = Strings.DateFilterLastTwoYears; break;
 							case Solritro.Client.Core.Gui.DateRangeFilterEnum.AllRecords: s = Strings.DateFilterAllRecords; break;
 
 							// As above, an unmapped DateRangeFilterEnum member throws during
@@ -321,7 +321,7 @@ namespace Tormelio.Client.Win.Forms.Controls
 			if (xpCollectionProperties.Count == 1)
 			{
 				newPropertyTemplate.Index = 1;
-				newPropertyTemplate.Group = Strings.DocumentPropertyDefaultValue;
+				newPropertyTemplate.Group = Strings.PropertyGroupDefaultValue_Properties;
 			}
 
 			newPropertyTemplate.Name = "[" + Strings.DocumentPropertyNameCaption + "]";

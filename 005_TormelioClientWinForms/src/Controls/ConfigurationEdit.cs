@@ -11,12 +11,9 @@ using System.Collections.Generic;
 using Tormelio.Client.Core.Configuration;
 using DevExpress.Xpo;
 using Tormelio.Data.Types;
-using Solritro.Client.Core.Gui.Dialogs;
 using Solritro.Client.Core.Connection;
 using Solritro.Data.Core;
-using Solritro.Data.Core.Xpo;
-using Solritro.Client.Win.Forms.SimpleControls;
-using Solritro.Client.Win.Forms.SimpleDataControl;
+using static Solritro.Client.Win.Forms.SimpleDataControl;
 using System.Windows.Forms;
 
 namespace Tormelio.Client.Win.Forms.Controls

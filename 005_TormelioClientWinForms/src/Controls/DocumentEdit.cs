@@ -21,7 +21,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Controls;
 using Solritro.Client.Core.Gui;
 using Solritro.Client.Win.Forms.Extensions;
-using Solritro.Client.Win.Forms.SimpleDataControl;
+using static Solritro.Client.Win.Forms.SimpleDataControl;
 
 namespace Tormelio.Client.Win.Forms.Controls
 {
@@ -573,7 +573,8 @@ namespace Tormelio.Client.Win.Forms.Controls
             {
                 if (this.AllowAddDocument && this.EventsEnabled)
                 {
-                    UploadDocument();
+                    this.SaveChanges();
+                    TormelioActions.AddAttachment(this.unitOfWork1, (Tormelio.Data.Types.Document)this.Current);
                 }
             }
             catch (Exception ex)
@@ -631,19 +632,19 @@ namespace Tormelio.Client.Win.Forms.Controls
                 var type = (PropertyType)this.gridViewProperties.GetRowCellValue(e.RowHandle, this.propertyColType);
                 switch (type)
                 {
-                    case PropertyType.Text:
+                    case PropertyType.String:
                         e.RepositoryItem = this.propertyRepositoryItemTextEdit;
                         break;
-                    case PropertyType.Popup:
+                    case PropertyType.Lookup:
                         e.RepositoryItem = this.propertyRepositoryItemComboBox;
                         break;
                     case PropertyType.Date:
                         e.RepositoryItem = this.propertyRepositoryItemDateEdit;
                         break;
-                    case PropertyType.FloatNumeric:
+                    case PropertyType.Decimal:
                         e.RepositoryItem = this.propertyRepositoryItemCalcEdit;
                         break;
-                    case PropertyType.IntegerNumeric:
+                    case PropertyType.Int:
                         e.RepositoryItem = this.propertyRepositoryItemSpinEdit;
                         break;
                     default:
@@ -672,21 +673,21 @@ namespace Tormelio.Client.Win.Forms.Controls
                         (PropertyType)this.gridViewProperties.GetRowCellValue(e.RowHandle, this.propertyColType);
                     switch (type)
                     {
-                        case PropertyType.Popup:
-                        case PropertyType.Text:
+                        case PropertyType.Lookup:
+                        case PropertyType.String:
                             e.DisplayText = (string)e.Value;
                             break;
                         case PropertyType.Date:
                             // "d" is the current culture's short date.
                             e.DisplayText = ((DateTime)e.Value).ToString("d");
                             break;
-                        case PropertyType.FloatNumeric:
+                        case PropertyType.Decimal:
                             // The literal spaces in the format are emitted even where no digits
                             // fill them, hence TrimStart. For example, 1234.5 gives " 1 234.50"
                             // and then "1 234.50", and 5 gives "5.00".
                             e.DisplayText = ((decimal)e.Value).ToString("### ### ##0.00").TrimStart();
                             break;
-                        case PropertyType.IntegerNumeric:
+                        case PropertyType.Int:
                             e.DisplayText = ((int)e.Value).ToString();
                             break;
                         default:
@@ -920,7 +921,7 @@ namespace Tormelio.Client.Win.Forms.Controls
                 this.gridViewProperties.GetDataSourceRowIndex(focusedRowHandle)];
 
             var rowType = row.Type;
-            if (rowType == PropertyType.Popup)
+            if (rowType == PropertyType.Lookup)
             {
                 this.propertyRepositoryItemComboBox.Items.AddRange(row.GetUniquePopupValues());
             }

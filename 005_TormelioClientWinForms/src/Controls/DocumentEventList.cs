@@ -18,8 +18,8 @@ using Tormelio.Client.Win.Forms.Controls.Base;
 using Solritro.Client.Core.Gui;
 using Solritro.Client.Core;
 using Solritro.Client.Win.Forms.Extensions;
-using Solritro.Client.Win.Forms.SimpleDataControl;
-using Solritro.Client.Win.Forms.Extensions.HyperLinkColumnHelper;
+using static Solritro.Client.Win.Forms.SimpleDataControl;
+using static Solritro.Client.Win.Forms.Extensions.HyperLinkColumnHelper;
 
 using Tormelio.Client.Core;
 using Tormelio.Client.Core.Configuration;

@@ -126,7 +126,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             gridView1.GridControl = gridControl1;
             gridView1.GroupCount = 1;
             gridView1.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-            new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "DocumentLogin", null, "{0}")});
+            new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "Oid", null, "{0}")});
             gridView1.Name = "gridView1";
             gridView1.OptionsBehavior.AutoExpandAllGroups = true;
             gridView1.OptionsBehavior.Editable = false;

@@ -10,11 +10,10 @@ using System.ComponentModel;
 using Tormelio.Client.Core;
 
 using Solritro.Client.Win.Forms;
-using Solritro.Client.Win.Forms.SimpleDataControl;
+using static Solritro.Client.Win.Forms.SimpleDataControl;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using DevExpress.Utils;
-using Tormelio.Client.Win.Forms.Controls.DoctypeControl;
 using Tormelio.Client.Win.Forms.Controls.Base;
 using Tormelio.Data.Types;
 using Tormelio.Client.Core.Configuration;
@@ -22,9 +21,6 @@ using DevExpress.Xpo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Data.Filtering;
 using Solritro.Client.Win.Forms.Extensions;
-using Solritro.Client.Core.Exceptions;
-using Tormelio.Client.Win.Forms.Controls.Document;
-using Tormelio.Client.Win.Forms.Extensions;
 using Solritro.Client.Core.Gui;
 
 namespace Tormelio.Client.Win.Forms.Controls
@@ -59,7 +55,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             // A category-specific date filter takes precedence over the configured default.
             if (this.CategoryOid != null)
             {
-                dateFilter1.SelectValue(Category.GetCategoryDocumentListFilter(this.unitOfWork1, this.CategoryOid.Value));
+                dateFilter1.SelectValue((DateRangeFilterEnum)Category.GetCategoryDocumentListFilter(this.unitOfWork1, this.CategoryOid.Value));
             }
             else
             {
@@ -168,7 +164,7 @@ namespace Tormelio.Client.Win.Forms.Controls
 
         private bool AllowDeleteRecord()
         {
-            return this.CheckPermissions(User.UserPermissions.DocumentDelete);
+            return this.CheckPermissions(User.UserPermissions.DeleteDocument);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Solritro.Client.Win.Forms.SimpleDataControl;
+using static Solritro.Client.Win.Forms.SimpleDataControl;
 using Tormelio.Client.Core;
 using Tormelio.Client.Core.Configuration;
 using Tormelio.Client.Win.Forms.Controls.Base;
@@ -36,7 +36,7 @@ namespace Tormelio.Client.Win.Forms.Controls
 
             // Permission is read once, at construction. Any editor added to the form must also
             // join the chain below, or it stays editable without EditRecord.
-            bool readOnly = !CheckPermissions(User.UserPermissions.EditRecord);
+            bool readOnly = !CheckPermissions(User.UserPermissions.EditDocument);
 
             NameTextEdit.Properties.ReadOnly = TypeComboEdit.Properties.ReadOnly =
                 RegistrationNumberTextEdit.Properties.ReadOnly = VatNumberTextEdit.Properties.ReadOnly =
@@ -113,7 +113,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             // never checked. A null or empty name throws, which stops the save with a message.
             if (NameTextEdit.EditValueIsNullOrEmptyString())
             {
-                throw new Exception(String.Format(Strings.FieldX0ValueIsMissing, Strings.DocumentNameField));
+                throw new Exception(String.Format(Strings.FieldX0ValueIsMissing, Strings.SideNameField));
             }
         }
 

@@ -17,7 +17,6 @@ namespace Tormelio.Client.Win.Forms.Controls
     using Solritro.Data.Core;
     using Tormelio.Client.Core;
     using Tormelio.Client.Win.Forms.Controls.Base;
-    using Tormelio.Client.Win.Forms.Controls.UserSettings;
     using Tormelio.Data.Types;
 
     using DevExpress.Data;
@@ -300,7 +299,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.GroupCount = 2;
             this.gridView1.GroupSummary.AddRange(new GridSummaryItem[] {
-            new GridGroupSummaryItem(SummaryItemType.Count, "SideLogin", null, "{0}")});
+            new GridGroupSummaryItem(SummaryItemType.Count, "Oid", null, "{0}")});
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.AutoExpandAllGroups = true;
             this.gridView1.OptionsSelection.EnableAppearanceFocusedCell = false;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Tormelio.Client.Core;
-using Tormelio.Data.Types.User;
+using static Tormelio.Data.Types.User;
 using DevExpress.XtraPrinting.Control;
 
 namespace Tormelio.Client.Win.Forms.Controls.Base
