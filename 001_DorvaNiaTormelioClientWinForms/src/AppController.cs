@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
 using Solritro.Client.Core.Gui;
 using Tormelio.Client.Core;
 using Tormelio.Client.Core.Configuration;
@@ -263,6 +264,11 @@ namespace DorvaNia.Tormelio.Client.Win.Forms {
       /// Copies the file into the data folder under its file reference.
       /// </summary>
       public void UploadFile( string sourceFile, string fileReference, string fileName, FileTransferProgressDelegate onProgress ) {
+         if( Config.DataSourceIsService ) {
+            MsgLog.Info( "Uploading {0} to {1} as {2}", sourceFile, Config.DataSource, fileReference );
+            DataServerFiles.Upload( Config.DataSource.Trim(), sourceFile, fileReference, pct => { if( onProgress != null ) onProgress( fileName, pct ); } );
+            return;
+         }
          string target = StoredFilePath( fileReference );
          Directory.CreateDirectory( Path.GetDirectoryName( target ) );
          MsgLog.Info( "Storing {0} as {1}", sourceFile, target );
@@ -273,6 +279,18 @@ namespace DorvaNia.Tormelio.Client.Win.Forms {
       /// Copies the stored file to the target, or into the temporary folder when no target is given.
       /// </summary>
       public string DownloadFile( string fileReference, string fileName, string targetFile, FileTransferProgressDelegate onProgress ) {
+         if( Config.DataSourceIsService ) {
+            if( string.IsNullOrEmpty( targetFile ) )
+               targetFile = Path.Combine( Path.Combine( Config.TempFolder, Path.GetFileName( fileReference ) ), fileName );
+            Directory.CreateDirectory( Path.GetDirectoryName( Path.GetFullPath( targetFile ) ) );
+            MsgLog.Info( "Downloading {0} from {1} to {2}", fileReference, Config.DataSource, targetFile );
+            try {
+               DataServerFiles.Download( Config.DataSource.Trim(), fileReference, targetFile, pct => { if( onProgress != null ) onProgress( fileName, pct ); } );
+            } catch( FileNotFoundException e ) {
+               throw new FileNotFoundException( string.Format( Strings.CouldNotGetFileX0FromDataStore, fileName ), fileReference, e );
+            }
+            return targetFile;
+         }
          string source = StoredFilePath( fileReference );
          if( !File.Exists( source ) )
             throw new FileNotFoundException( string.Format( Strings.CouldNotGetFileX0FromDataStore, fileName ), source );

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.Xpo;
@@ -14,6 +13,7 @@ using Tormelio.Client.Core;
 using Tormelio.Client.Core.Configuration;
 using Tormelio.Client.Core.Strings;
 using Tormelio.Client.Win.Forms;
+using Tormelio.Client.Win.Forms.Localizers;
 using Tormelio.Data.Types;
 using DataConfiguration = Tormelio.Data.Types.Configuration;
 
@@ -39,6 +39,9 @@ namespace DorvaNia.Tormelio.Client.Win.Forms {
          : base( AppName, config.ClientVersion.ToString(), args, false, FirstRunFileName, pathHelper, new WinGuiInitializer() ) {
          Config = config;
          Controller = new AppController( config );
+         TormelioUI.Configuration = config;
+         TormelioUI.Controller = Controller;
+         TormelioUI.AdminActions = Controller;
       }
 
       /// <summary>
@@ -51,6 +54,7 @@ namespace DorvaNia.Tormelio.Client.Win.Forms {
          Encryption.InitializeKey( EncryptionKey );
          using( new TormelioCoreService( new MsgBoxWin( config.ApplicationName ), new Log4NetLog(), GetStrings( config.Language ) ) ) {
             AppUI.MsgLog.Info( "Starting {0} {1} (language {2}, log {3})", AppName, config.ClientVersion, AppUI.Strings._Code, config.LogFile );
+            TormelioLocalizers.Install();
             if( AnotherInstanceIsRunning ) {
                AppUI.MsgLog.Warn( "Another instance of the program is running; this one ends." );
                return 1;
@@ -176,8 +180,14 @@ namespace DorvaNia.Tormelio.Client.Win.Forms {
             return false;
          }
          if( !string.IsNullOrEmpty( Config.SoftwareID )
-               && MsgBox.AskYesNo( string.Format( AppUI.Strings.ActivateApplicationBeforeX0DaysLeftQuestion, daysLeft ), true ) )
-            Controller.ActivateApplication();
+               && MsgBox.AskYesNo( string.Format( AppUI.Strings.ActivateApplicationBeforeX0DaysLeftQuestion, daysLeft ), true ) ) {
+            try {
+               Controller.ActivateApplication();
+            } catch( Exception ex ) {
+               MsgLog.Error( "Activation failed", ex );
+               MsgBox.ShowError( ex );
+            }
+         }
          return true;
       }
 

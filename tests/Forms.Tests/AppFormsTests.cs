@@ -106,12 +106,13 @@ namespace Tormelio.Tests
             int category = host.StoreCategory("Contracts", 1, true);
             var main = host.ShowMainForm();
             var opened = new List<ControlEnum>();
-            Action<Action> open = a => { a(); opened.Add(main.ControlInContainer.ControlId); };
+            Action<Action> open = a => { a(); Application.DoEvents(); opened.Add(main.ControlInContainer.ControlId); };
 
             open(() => host.Controller.OpenDocumentList(category));
             open(host.Controller.OpenDocumentNew);
             open(host.Controller.OpenDocumentEventList);
             open(host.Controller.OpenSideList);
+            open(host.Controller.NewRecord);
             open(host.Controller.OpenUserList);
             open(host.Controller.OpenUserEdit);
             open(host.Controller.OpenCategoryList);
@@ -120,9 +121,8 @@ namespace Tormelio.Tests
             open(host.Controller.OpenAbout);
             open(host.Controller.OpenHelp);
 
-            // SideEdit is left out: it does not load yet under the stand-in editors.
             Assert.Equal(new[] { ControlEnum.DocumentList, ControlEnum.DocumentEdit, ControlEnum.DocumentEventList, ControlEnum.SideList,
-                ControlEnum.UserList, ControlEnum.UserEdit, ControlEnum.CategoryList, ControlEnum.CategoryEdit,
+                ControlEnum.SideEdit, ControlEnum.UserList, ControlEnum.UserEdit, ControlEnum.CategoryList, ControlEnum.CategoryEdit,
                 ControlEnum.ConfigurationEdit, ControlEnum.About, ControlEnum.Help }, opened);
             Assert.Throws<NotSupportedException>(() => host.Controller.GetReportControl(ControlEnum.DocumentList, category));
             Assert.Throws<NotSupportedException>(() => host.Controller.PreviewCurrent());
