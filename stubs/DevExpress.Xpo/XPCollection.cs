@@ -286,10 +286,7 @@ namespace DevExpress.Xpo
             return objectType == null ? Enumerable.Empty<PropertyDescriptor>()
                 : TypeDescriptor.GetProperties(objectType).Cast<PropertyDescriptor>()
                     .Where(p => !typeof(XPCollection).IsAssignableFrom(p.PropertyType))
-                    // aggregated members kept in public fields (Side.Address) bind as "Address.City"
-                    .Concat(objectType.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
-                        .Where(f => typeof(XPObject).IsAssignableFrom(f.FieldType))
-                        .Select(f => (PropertyDescriptor)new XPPropertyDescriptor(objectType, f.Name)));
+                    .Concat(XPObject.FieldDescriptors(objectType));
         }
 
         public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)

@@ -209,10 +209,19 @@ namespace DevExpress.Xpo
                     var list = TypeDescriptor.GetProperties(GetType()).Cast<PropertyDescriptor>().ToList();
                     list.AddRange(ClassInfo.Members.Where(m => m.ReferenceType != null)
                         .Select(m => (PropertyDescriptor)new XPPropertyDescriptor(GetType(), m.Name + "!Key")));
+                    list.AddRange(FieldDescriptors(GetType()));
                     descriptors[GetType()] = result = new PropertyDescriptorCollection(list.ToArray(), true);
                 }
                 return result;
             }
+        }
+
+        /// <summary>Aggregated members kept in public fields (Side.Address), so that "Address.City" binds.</summary>
+        internal static IEnumerable<PropertyDescriptor> FieldDescriptors(Type type)
+        {
+            return type.GetFields(BindingFlags.Public | BindingFlags.Instance)
+                .Where(f => typeof(XPObject).IsAssignableFrom(f.FieldType))
+                .Select(f => (PropertyDescriptor)new XPPropertyDescriptor(type, f.Name));
         }
 
         PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
