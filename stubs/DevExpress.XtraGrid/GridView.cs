@@ -551,12 +551,19 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (src >= 0 && src < sourceHandle.Length) newHandle = sourceHandle[src];
             }
             if (newHandle == GridControl.InvalidRowHandle && rows.Count > 0)
-                newHandle = IsValidRowHandle(oldHandle) && oldHandle != GridControl.NewItemRowHandle ? oldHandle : rows[0].Handle;
+                newHandle = IsValidRowHandle(oldHandle) && oldHandle != GridControl.NewItemRowHandle ? oldHandle
+                    : handleSource.Count > 0 ? 0 : rows[0].Handle;
             if (IsDataRow(newHandle) && !handleDisplay.ContainsKey(newHandle))
             {
                 // The focused record went into a collapsed group: the group row takes the focus.
+                // Without a focused record the first data row is focused and its groups open.
                 var g = groups.LastOrDefault(x => x.DataHandles.Contains(newHandle) && handleDisplay.ContainsKey(x.Handle));
-                if (g != null) newHandle = g.Handle;
+                if (focusedObject == null)
+                {
+                    foreach (var e in groups.Where(x => x.DataHandles.Contains(newHandle))) { e.Expanded = true; expandState[e.Path] = true; }
+                    Flatten();
+                }
+                else if (g != null) newHandle = g.Handle;
             }
             focusedHandle = newHandle;
             BuildGrid();
@@ -726,7 +733,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         #endregion
 
         #region row handles and values
-        public bool IsDataRow(int rowHandle) { return rowHandle >= 0 && rowHandle < handleSource.Count; }
+        // A handle whose record left the list before the next refresh is no longer a data row.
+        public bool IsDataRow(int rowHandle) { return rowHandle >= 0 && rowHandle < handleSource.Count && list != null && handleSource[rowHandle] < list.Count; }
         public bool IsGroupRow(int rowHandle) { return Group(rowHandle) != null; }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
         public bool IsValidRowHandle(int rowHandle)

@@ -218,7 +218,7 @@ namespace Tormelio.Client.Core.Strings
 
         public string GroupSummaryDisplayFormatCountingX0Rows
         {
-            get { return "(Zeilen: {0})"; }
+            get { return "Zeilen: {0}"; }
         }
 
         public string RecordsWithIncompleteData

@@ -218,7 +218,7 @@ namespace Tormelio.Client.Core.Strings
 
         public string GroupSummaryDisplayFormatCountingX0Rows
         {
-            get { return "(rows: {0})"; }
+            get { return "rows: {0}"; }
         }
 
         public string RecordsWithIncompleteData
