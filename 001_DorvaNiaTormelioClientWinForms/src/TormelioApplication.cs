@@ -213,10 +213,10 @@ namespace DorvaNia.Tormelio.Client.Win.Forms {
       }
 
       /// <summary>
-      /// An automatic backup is due once a day from the configured hour.
+      /// An automatic backup of a data folder is due once a day from the configured hour.
       /// </summary>
       public static bool BackupIsDue( IBackupConfiguration config, DateTime now ) {
-         return config.Enabled && now.Hour >= config.Hour
+         return config.Enabled && !string.IsNullOrEmpty( config.SourceFolder ) && now.Hour >= config.Hour
             && ( config.LastDaily == null || config.LastDaily.Value.Date < now.Date );
       }
 
