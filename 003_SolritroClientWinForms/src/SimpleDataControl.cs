@@ -126,6 +126,7 @@ namespace Solritro.Client.Win.Forms
 
             ViewData = new XPOControlSource(data, uow);
             Uow = uow;
+            data.ListChanged += new ListChangedEventHandler(Data_ListChanged);
             ForEachBinding(this, binding => binding.Parse += new ConvertEventHandler(Binding_Parse));
             ViewData.Session.ObjectChanged += new EventHandler(Session_ObjectChanged);
         }
@@ -139,6 +140,18 @@ namespace Solritro.Client.Win.Forms
             if (e.Value == DBNull.Value)
             {
                 e.Value = null;
+            }
+        }
+
+        /// <summary>
+        /// The editors bind to the first records loaded while the load still runs with events
+        /// switched off, so the loaded values are not taken for the user's edits.
+        /// </summary>
+        private void Data_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (!EventsEnabled && ((IList)sender).Count > 0)
+            {
+                BindingManagerBase manager = BindingContext[sender];
             }
         }
 

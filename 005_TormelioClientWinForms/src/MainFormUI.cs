@@ -24,7 +24,7 @@ namespace Tormelio.Client.Win.Forms
         /// <summary>
         /// The record actions, kept in the Tag of their buttons on every page.
         /// </summary>
-        private enum RecordAction { New, Edit, Delete, Save, Back }
+        private enum RecordAction { New, Edit, Delete, Save, ExportToPdf, ExportToXls, Back }
 
         #region Fields & Properties
 
@@ -240,6 +240,8 @@ namespace Tormelio.Client.Win.Forms
             AddActionButton(bar, Strings.EditCaption, RecordAction.Edit, (s, e) => Controller.EditCurrent());
             AddActionButton(bar, Strings.DeleteCaption, RecordAction.Delete, (s, e) => Controller.DeleteCurrent());
             AddActionButton(bar, Strings.SaveChangesCaption, RecordAction.Save, (s, e) => Controller.SaveChanges());
+            AddActionButton(bar, Strings.ExportToPdfCaption, RecordAction.ExportToPdf, (s, e) => ((IListControl)ControlInContainer).ExportToPdf());
+            AddActionButton(bar, Strings.ExportToXlsCaption, RecordAction.ExportToXls, (s, e) => ((IListControl)ControlInContainer).ExportToXls());
             if (editPage)
                 AddGroup(bar, Strings.ReturnToPageGroupCaption);
             AddActionButton(bar, Strings.CloseCaption, RecordAction.Back, (s, e) => Controller.OpenParentControl());
@@ -401,6 +403,7 @@ namespace Tormelio.Client.Win.Forms
             foreach (var item in ActionButtons(RecordAction.Edit)) item.Visible = Actions.EditActionIsVisible;
             foreach (var item in ActionButtons(RecordAction.Delete)) item.Visible = Actions.DeleteActionIsVisible;
             foreach (var item in ActionButtons(RecordAction.Save)) item.Visible = Actions.SaveActionIsVisible;
+            foreach (var item in ActionButtons(RecordAction.ExportToPdf).Concat(ActionButtons(RecordAction.ExportToXls))) item.Visible = ControlInContainer is IListControl;
             foreach (var item in ActionButtons(RecordAction.Back)) item.Visible = hasParent;
             UpdateBreadcrumbs();
         }

@@ -129,6 +129,34 @@ namespace Tormelio.Tests
         }
 
         [Fact]
+        public void ReopenedDocumentKeepsItsPropertyValuesAndIsNotChanged()
+        {
+            int category = host.StoreCategory("Contracts", 1, true);
+            using (var uow = new DevExpress.Xpo.UnitOfWork())
+            {
+                new PropertyTemplate(uow, true) { Category = uow.GetObjectByKey<Category>(category), Name = "Signed by", Type = PropertyType.String, ValueIsRequired = true };
+                uow.CommitChanges();
+                var document = new Document(uow, true) { Name = "Lease", EntryDate = DateTime.Now, Category = uow.GetObjectByKey<Category>(category) };
+                document.AddProperties(category);
+                document.Properties.Single().StringValue = "J. Smith";
+                uow.CommitChanges();
+            }
+            var main = host.ShowMainForm();
+            host.Controller.OpenDocumentList(category);
+            Application.DoEvents();
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)AppTestHost.Find<DevExpress.XtraGrid.GridControl>(main, "gridControl1").MainView;
+            view.FocusedRowHandle = 0;
+            host.Controller.EditCurrent();
+            Application.DoEvents();
+
+            Assert.Equal(ControlEnum.DocumentEdit, (ControlEnum)main.ControlInContainer.ControlId);
+            var property = ((Document)main.ControlInContainer.Current).Properties.Single();
+            Assert.Equal("J. Smith", property.StringValue);
+            Assert.True(property.Oid > 0);
+            Assert.False(main.ControlInContainer.SaveChangesPending);
+        }
+
+        [Fact]
         public void FileDownloadChoicesMapToOpenSaveAndCancel()
         {
             var results = new[] { "simpleButtonOpen", "simpleButtonSave", "simpleButtonCancel" }.Select(button =>

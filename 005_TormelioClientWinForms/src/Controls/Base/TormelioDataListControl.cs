@@ -143,12 +143,16 @@ namespace Tormelio.Client.Win.Forms.Controls.Base
         }
 
         /// <summary>
-        /// Places a filter control of the screen on the search panel, right of the search box.
+        /// Places a filter control of the screen on the search panel, in a row of its own under
+        /// the search box, as wide as the panel.
         /// </summary>
         protected void MoveToSearchPanel(Control control)
         {
             control.Parent = null;
-            control.Location = new Point(simpleButtonClear.Right + 8, Math.Max(0, (panelControlSearch.Height - control.Height) / 2));
+            control.Location = new Point(labelControlSearch.Left, panelControlSearch.Height - 4);
+            control.Width = panelControlSearch.Width - 2 * labelControlSearch.Left;
+            control.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            panelControlSearch.Height += control.Height;
             panelControlSearch.Controls.Add(control);
         }
 
