@@ -54,6 +54,7 @@ namespace DorvaNia.Tormelio.Client.Win.Forms {
          Encryption.InitializeKey( EncryptionKey );
          using( new TormelioCoreService( new MsgBoxWin( config.ApplicationName ), new Log4NetLog(), GetStrings( config.Language ) ) ) {
             AppUI.MsgLog.Info( "Starting {0} {1} (language {2}, log {3})", AppName, config.ClientVersion, AppUI.Strings._Code, config.LogFile );
+            Translation.DefaultLanguage = AppUI.Strings._Code;
             TormelioLocalizers.Install();
             if( AnotherInstanceIsRunning ) {
                AppUI.MsgLog.Warn( "Another instance of the program is running; this one ends." );

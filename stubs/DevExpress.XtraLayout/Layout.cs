@@ -98,7 +98,6 @@ namespace DevExpress.XtraLayout
 	{
 		Control control;
 		Label caption;
-		bool hidden;
 		int? textToControlDistance;
 		Locations textLocation = Locations.Default;
 
@@ -146,13 +145,13 @@ namespace DevExpress.XtraLayout
 			if (control == null) return;
 			Attach(parent, control);
 			control.Bounds = new Rectangle(cr.X, cr.Y, Math.Max(cr.Width, 1), Math.Max(cr.Height, 1));
-			if (hidden) { control.Visible = true; hidden = false; }
+			control.Visible = true;
 		}
 
 		internal override void HideViews()
 		{
 			if (caption != null) caption.Visible = false;
-			if (control != null) { control.Visible = false; hidden = true; }
+			if (control != null) control.Visible = false;
 		}
 	}
 

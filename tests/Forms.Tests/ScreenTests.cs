@@ -270,6 +270,8 @@ namespace Tormelio.Tests
             config.TargetFolder = Path.Combine(Path.GetTempPath(), "tormelio-backup-" + Guid.NewGuid().ToString("N"));
             string note = Path.Combine(host.DataFolder, "note.txt");
             File.WriteAllText(note, "v1");
+            host.Config.SoftwareID = "KEY-1";
+            host.Config.Flush();
             try
             {
                 RunUntilClosed(TormelioForms.BackupForm(config, true));
@@ -278,9 +280,13 @@ namespace Tormelio.Tests
                 Assert.Contains(archive, Directory.GetFiles(config.TargetFolder, "*" + config.FileExtension));
 
                 File.WriteAllText(note, "v2");
+                host.Config.SoftwareID = "KEY-2";
+                host.Config.Flush();
                 host.MsgBox.YesNoAnswer = true;
                 RunUntilClosed(TormelioForms.RestoreForm(config, archive));
                 Assert.Equal("v1", File.ReadAllText(note));
+                host.Config.Flush();
+                Assert.Equal("KEY-1", host.Config.SoftwareID);
                 Assert.Null(host.MsgBox.LastError);
                 using (var session = new Session())
                     Assert.NotNull(User.EnsureAdminAccount(session));
@@ -306,9 +312,11 @@ namespace Tormelio.Tests
             next();
             Assert.Equal("wizardPageDataDirectory", control.SelectedPage.Name);
             AppTestHost.Find<CheckEdit>(wizard, "checkEditUseDataServer").Checked = true;
+            Assert.True(AppTestHost.Find<TextEdit>(wizard, "textEditDataServerHost").Enabled);
             next();
             Assert.Equal(string.Format(strings.FieldX0ValueIsMissing, strings.ServerServiceHostNameField), host.MsgBox.LastError);
             AppTestHost.Find<CheckEdit>(wizard, "checkEditDataOnCustomFolder").Checked = true;
+            Assert.True(AppTestHost.Find<ButtonEdit>(wizard, "networkPathButtonEdit").Enabled);
             next();
             Assert.Equal(strings.ErrorDataSourceCannotBeEmptyString, host.MsgBox.LastError);
             Assert.Equal("wizardPageDataDirectory", control.SelectedPage.Name);

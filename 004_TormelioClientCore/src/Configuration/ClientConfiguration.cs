@@ -21,6 +21,10 @@ namespace Tormelio.Client.Core.Configuration
     {
         private const string DataFileName = "folder.eddata";
 
+        /// <summary>
+        /// Values set since the last Flush; the others are read from the registry, so values
+        /// imported there (by a restore) are the ones read and nothing stale is written back.
+        /// </summary>
         private readonly Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         private readonly HashSet<string> removed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly string registryKeyPath;
@@ -38,17 +42,8 @@ namespace Tormelio.Client.Core.Configuration
             this.pathHelper = pathHelper;
             this.registryKeyPath = registryKeyPath.Trim('\\');
 
-            using (var key = Registry.CurrentUser.OpenSubKey(this.registryKeyPath))
-            {
-                if (key != null)
-                {
-                    foreach (var name in key.GetValueNames())
-                        values[name] = key.GetValue(name);
-                }
-            }
-
             // The first configuration written on this machine records the install date.
-            if (!values.ContainsKey("InstallDate"))
+            if (GetString("InstallDate", null) == null)
                 InstallDate = DateTime.Now;
         }
 
@@ -246,6 +241,7 @@ namespace Tormelio.Client.Core.Configuration
                     key.SetValue(pair.Key, pair.Value);
                 key.Flush();
             }
+            values.Clear();
             removed.Clear();
         }
 
@@ -414,7 +410,12 @@ namespace Tormelio.Client.Core.Configuration
         private string GetString(string name, string defaultValue)
         {
             object value;
-            return values.TryGetValue(name, out value) && value != null
+            if (!values.TryGetValue(name, out value) && !removed.Contains(name))
+            {
+                using (var key = Registry.CurrentUser.OpenSubKey(registryKeyPath))
+                    value = key == null ? null : key.GetValue(name);
+            }
+            return value != null
                        ? Convert.ToString(value, CultureInfo.InvariantCulture)
                        : defaultValue;
         }

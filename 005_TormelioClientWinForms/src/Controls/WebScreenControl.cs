@@ -127,7 +127,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             // 
             this.linkLabelUrl.Dock = DockStyle.Top;
             this.linkLabelUrl.Name = "linkLabelUrl";
-            this.linkLabelUrl.Padding = new Padding(8, 0, 8, 8);
+            this.linkLabelUrl.Padding = new Padding(0, 0, 8, 8);
             this.linkLabelUrl.Size = new Size(600, 25);
             this.linkLabelUrl.TabIndex = 0;
             this.linkLabelUrl.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelUrl_LinkClicked);
