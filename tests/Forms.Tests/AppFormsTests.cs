@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Xpo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Localization;
 using Solritro.Client.Core;
 using Tormelio.Client.Core;
@@ -132,7 +135,7 @@ namespace Tormelio.Tests
         public void ReopenedDocumentKeepsItsPropertyValuesAndIsNotChanged()
         {
             int category = host.StoreCategory("Contracts", 1, true);
-            using (var uow = new DevExpress.Xpo.UnitOfWork())
+            using (var uow = new UnitOfWork())
             {
                 new PropertyTemplate(uow, true) { Category = uow.GetObjectByKey<Category>(category), Name = "Signed by", Type = PropertyType.String, ValueIsRequired = true };
                 uow.CommitChanges();
@@ -144,7 +147,7 @@ namespace Tormelio.Tests
             var main = host.ShowMainForm();
             host.Controller.OpenDocumentList(category);
             Application.DoEvents();
-            var view = (DevExpress.XtraGrid.Views.Grid.GridView)AppTestHost.Find<DevExpress.XtraGrid.GridControl>(main, "gridControl1").MainView;
+            var view = (GridView)AppTestHost.Find<GridControl>(main, "gridControl1").MainView;
             view.FocusedRowHandle = 0;
             host.Controller.EditCurrent();
             Application.DoEvents();
