@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Solritro.Client.Core;
 using Solritro.Client.Core.Connection;
 using Solritro.Client.Core.Extensions;
@@ -41,6 +42,7 @@ namespace Tormelio.Tests
             Assert.Equal("tormelio", info.Protocol);
             Assert.Equal("files/3f2a.dat", info.GeneralLink);
             Assert.Equal("Contract.pdf", info.Params["saveas"]);
+            Assert.Equal("b.pdf", new LinkInfo("tormelio://files/x?saveas=a.pdf&saveas=b.pdf").Params["saveas"]);
         }
 
         [Fact]
@@ -62,6 +64,7 @@ namespace Tormelio.Tests
             string zipped = text.Zip();
             Assert.True(zipped.Length < text.Length);
             Assert.Equal(text, zipped.UnZip());
+            Assert.Equal("\u041f\u0440\u0438\u0432\u0435\u0442 \u65e5\u672c", "\u041f\u0440\u0438\u0432\u0435\u0442 \u65e5\u672c".Zip().UnZip());
         }
 
         [Fact]
@@ -106,6 +109,25 @@ namespace Tormelio.Tests
         {
             using (var ping = new NetPing())
                 Assert.True(ping.Ping("127.0.0.1"));
+
+            // A thread whose context never runs what is posted to it, as a UI thread that waits.
+            bool? answer = null;
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new NotPumpingContext());
+                using (var ping = new NetPing())
+                    answer = ping.Ping("127.0.0.1");
+            }) { IsBackground = true };
+            thread.Start();
+            Assert.True(thread.Join(10000));
+            Assert.True(answer);
+        }
+
+        private class NotPumpingContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state)
+            {
+            }
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace Solritro.Client.Core.Connection
             {
                 if (s.Contains('='))
                 {
-                    var ps = s.Split('=');
+                    var ps = s.Split(new[] { '=' }, 2);
                     this.parts.Add(ps[0], ps[1]);
                 }
             }
@@ -80,7 +80,7 @@ namespace Solritro.Client.Core.Connection
             {
                 if (s.Contains("Data Source="))
                 {
-                    return s.Split('=')[1];
+                    return s.Split(new[] { '=' }, 2)[1];
                 }
             }
             return string.Empty;

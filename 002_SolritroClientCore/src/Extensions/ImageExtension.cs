@@ -11,11 +11,10 @@ namespace Solritro.Client.Core.Extensions
         {
             if (byteArrayIn != null)
             {
-                using (var ms = new MemoryStream(byteArrayIn))
-                {
-                    var returnImage = Image.FromStream(ms);
-                    return returnImage;
-                }
+                // The stream stays open: the image reads from it for as long as it lives.
+                var ms = new MemoryStream(byteArrayIn);
+                var returnImage = Image.FromStream(ms);
+                return returnImage;
             }
 
             return null;

@@ -8,13 +8,7 @@ namespace Solritro.Client.Core.Extensions
     {
         public static string Zip(this string value)
         {
-            var bytes = new byte[value.Length];
-
-            var i = 0;
-            foreach (var c in value.ToCharArray())
-            {
-                bytes[i++] = (byte) c;
-            }
+            var bytes = Encoding.UTF8.GetBytes(value);
 
             using (var source = new MemoryStream())
             {
@@ -49,14 +43,7 @@ namespace Solritro.Client.Core.Extensions
             using (var result = new MemoryStream())
             {
                 zip.CopyTo(result);
-                bytes = result.ToArray();
-                var stringBuilder = new StringBuilder(bytes.Length);
-                for (var j = 0; j < bytes.Length; ++j)
-                {
-                    stringBuilder.Append((char) bytes[j]);
-                }
-
-                return stringBuilder.ToString();
+                return Encoding.UTF8.GetString(result.ToArray());
             }
         }
     }

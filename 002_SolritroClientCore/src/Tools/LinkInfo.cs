@@ -17,10 +17,10 @@ namespace Solritro.Client.Core.Tools
             {
                 foreach (var s in parts[1].Split('&'))
                 {
-                    var param = s.Split('=');
+                    var param = s.Split(new[] { '=' }, 2);
                     if (param.Length == 2)
                     {
-                        Params.Add(param[0], param[1]);
+                        Params[param[0]] = param[1];
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Net.NetworkInformation;
+using System.Threading;
 
 namespace Solritro.Client.Core.Tools
 {
@@ -54,8 +55,16 @@ namespace Solritro.Client.Core.Tools
                 using (Ping pinger = new Ping())
                 {
                     pinger.PingCompleted += new PingCompletedEventHandler(pinger_PingCompleted);
+                    // The reset comes before the send, so neither an earlier call's result nor a
+                    // quick completion is lost.
+                    _waitResult = null;
+                    // Without the caller's synchronization context the completion runs on a pool
+                    // thread, so it comes even when the caller's thread waits without DoEvents.
+                    var context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(null);
                     // The timeout is 1000 ms, and the host doubles as the user token.
                     pinger.SendAsync(host, 1000, host);
+                    SynchronizationContext.SetSynchronizationContext(context);
                     // Waiting inside the using block keeps the pinger alive until completion.
                     _waitResult = WaitForResult();
                 }
@@ -67,13 +76,13 @@ namespace Solritro.Client.Core.Tools
 
             private bool WaitForResult()
             {
-                // The reset keeps an earlier call's result from ending this wait.
-                _waitResult = null;
-                // The loop exits only once the completion handler has set a value.
+                // The loop exits only once the completion handler has set a value; the barrier
+                // makes each pass read the field anew.
                 while (!_waitResult.HasValue)
                 {
                     if (DoEvents != null)
                         DoEvents(this, new EventArgs());
+                    Thread.MemoryBarrier();
                 }
 
                 return _waitResult.Value;

@@ -87,7 +87,7 @@ namespace Solritro.Client.Core.Tools
                 {
                     try
                     {
-                        ProgramFilesDirectory = new FileInfo(exePath).Directory.FullName;
+                        ProgramFilesDirectory = new FileInfo(exePath).Directory.FullName + "\\";
                     }
                     catch (Exception ex)
                     {
@@ -95,7 +95,7 @@ namespace Solritro.Client.Core.Tools
                             ex);
                     }
 
-                    ProgramDataDirectory = UserDocumentsDirectory;
+                    ProgramDataDirectory = UserDocumentsDirectory + "\\";
                     AppDataDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
                                        "\\" + codeName + "\\";
                 }
