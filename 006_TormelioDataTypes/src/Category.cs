@@ -22,7 +22,7 @@ namespace Tormelio.Data.Types {
             : base(session, false) {
         }
         public override void ApplyDefaultValues() {
-            SortingIndex = new XPQuery<Category>(Session).Select(c => c.SortingIndex).Max() + 1;
+            SortingIndex = (new XPQuery<Category>(Session).Select(c => (int?)c.SortingIndex).Max() ?? 0) + 1;
             DocumentListFilter = 0;
             UseLargeIcon = true;
             Enabled = true;

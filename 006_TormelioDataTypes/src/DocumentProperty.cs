@@ -38,7 +38,7 @@ namespace Tormelio.Data.Types
 
         public override void ApplyDefaultValues()
         {
-            Index = (from dp in new XPQuery<DocumentProperty>(Session) select dp.Index).Max() + 1;
+            Index = ((from dp in new XPQuery<DocumentProperty>(Session) select (int?)dp.Index).Max() ?? 0) + 1;
             Type = PropertyType.String;
             Group = "Properties";
         }

@@ -271,7 +271,9 @@ namespace Tormelio.Data.Types
             using (Session session = new Session())
             {
                 users = (from u in new XPQuery<User>(session)
-                         where u.UserLogin == userName
+                         where u.UserLogin == userName &&
+                                 u.EncryptedPassword == Encryption.Encrypt(string.Empty) &&
+                                 u.Enabled == true
                          select new LoggedInUserInfo(
                              u.Oid,
                              u.UserLogin,
@@ -337,7 +339,7 @@ namespace Tormelio.Data.Types
             {
                 List<User> users = (from u in new XPQuery<User>(session)
                                     where u.UserLogin == login &&
-                                        u.FirstName == string.Empty && u.LastName == string.Empty
+                                        string.IsNullOrEmpty(u.FirstName) && string.IsNullOrEmpty(u.LastName)
                                     select u).ToList();
  
                 if (users.Count > 0)

@@ -69,6 +69,7 @@ namespace Tormelio.Tests
             Assert.False(User.Login("anna", "wrong"));
             Assert.Null(User.LoggedInUser);
             Assert.False(User.Login("otto", "pw"));
+            Assert.False(User.Login("anna"));
 
             User.UpdateNameIfEmpty("anna", "Anna", "Berg");
             Assert.True(User.Login("anna", "pw"));
