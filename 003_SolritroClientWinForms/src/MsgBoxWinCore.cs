@@ -37,12 +37,11 @@ namespace Solritro.Client.Win.Forms
             //just because in designer session CoreUI.Service==null & CoreUI.MsgLog==null
             if (CoreUI.Service != null && CoreUI.MsgLog != null)
             {
-                // The exception is logged here, and its Message is logged again by the string
-                // overload below.
+                // The exception is logged here, so the box alone shows its Message.
                 CoreUI.MsgLog.Error(ex);    
             }
 
-            ShowError(ex.Message);
+            MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public void ShowError(string message)

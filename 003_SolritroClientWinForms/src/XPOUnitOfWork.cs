@@ -48,7 +48,7 @@ namespace Solritro.Client.Win.Forms {
     }
 
     public bool ChangesPending{
-      get{ return Uow.InTransaction; }
+      get{ return Uow.GetObjectsToSave().Count > 0 || Uow.GetObjectsToDelete().Count > 0; }
     }
 
     public void Delete(Solritro.Data.Core.IDomainObject obj)

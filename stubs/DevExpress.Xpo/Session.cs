@@ -54,10 +54,22 @@ namespace DevExpress.Xpo
 
         public bool IsObjectsLoading { get { return loading > 0; } }
 
-        /// <summary>True while objects are created, changed or deleted and not yet written.</summary>
+        /// <summary>A unit of work is always in its transaction; a plain session writes at once.</summary>
         public bool InTransaction
         {
-            get { return NewObjects.Count > 0 || ChangedObjects.Count > 0 || DeletedObjects.Count > 0; }
+            get { return this is UnitOfWork; }
+        }
+
+        /// <summary>The created and changed objects not yet written.</summary>
+        public System.Collections.ICollection GetObjectsToSave()
+        {
+            return NewObjects.Concat(ChangedObjects).Distinct().ToList();
+        }
+
+        /// <summary>The deleted objects not yet written.</summary>
+        public System.Collections.ICollection GetObjectsToDelete()
+        {
+            return DeletedObjects.ToList();
         }
 
         public event ObjectChangeEventHandler ObjectChanged;

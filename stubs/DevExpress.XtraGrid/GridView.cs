@@ -316,6 +316,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         internal void SetGroupCountCore(int value) { groupCount = Math.Max(0, value); }
 
+        // The horizontal scroll position in pixels: the width of the columns the table shows scrolled out to the left.
+        public int LeftCoord
+        {
+            get
+            {
+                var g = GridControl?.Grid;
+                if (g == null || g.FirstDisplayedScrollingColumnIndex < 0) return 0;
+                return g.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Index < g.FirstDisplayedScrollingColumnIndex).Sum(c => c.Width)
+                    + g.FirstDisplayedScrollingColumnHiddenWidth;
+            }
+        }
+
         public int RowHeight
         {
             get { return rowHeight; }

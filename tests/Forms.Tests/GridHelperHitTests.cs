@@ -86,11 +86,11 @@ namespace Tormelio.Tests
         public void HyperlinkInAnEventTextOpensItsAddress()
         {
             const string link = "tormelio://files/2024/0f8fad5b-d9cb-469f-a165-70867728950e?saveas=scan.png";
-            Show(new List<Row> { new Row { Name = "doc", Data = "File <a href=\"" + link + "\">scan.png</a> uploaded" } });
+            Show(new List<Row> { new Row { Name = "doc", Data = "File {draft} <a href=\"" + link + "\">scan.png</a> uploaded" } });
             var links = new List<string>();
             view.CreateHyperlink(dataColumn, (s, e) => links.Add(e.Link + "|" + e.Title));
 
-            Assert.Equal("File scan.png uploaded", view.GetRowCellDisplayText(0, dataColumn));
+            Assert.Equal("File {draft} scan.png uploaded", view.GetRowCellDisplayText(0, dataColumn));
             Rectangle cell = view.GetCellRect(0, dataColumn);
             MouseUp(new Point(cell.Left + 3, cell.Top + cell.Height / 2));
             Assert.Empty(links);

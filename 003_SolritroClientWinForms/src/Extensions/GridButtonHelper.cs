@@ -216,6 +216,13 @@ namespace Solritro.Client.Win.Forms.Extensions
             {
                 components.Dispose();
             }
+            if (disposing && (_gridView != null))
+            {
+                _gridView.MouseMove -= GridView_MouseMove;
+                _gridView.MouseUp -= GridView_MouseUp;
+                _gridView.CustomDrawCell -= GridView_CustomDrawCell;
+                _tooltips.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -621,9 +628,9 @@ namespace Solritro.Client.Win.Forms.Extensions
 
         /// <summary>
         /// Returns the x of the column's left edge in grid coordinates: widths of the visible
-        /// columns before it, plus 18 for the row indicator. In a banded view only columns on the
-        /// same band row count. Example: columns of 100 and 80 px before it, with the indicator
-        /// shown, give 198.
+        /// columns before it, plus 18 for the row indicator, less the width scrolled out to the
+        /// left. In a banded view only columns on the same band row count. Example: columns of 100
+        /// and 80 px before it, with the indicator shown and no scrolling, give 198.
         /// </summary>
         private int CalculateOffset()
         {
@@ -654,6 +661,7 @@ namespace Solritro.Client.Win.Forms.Extensions
             {
                 offset += 18; // indicator size
             }
+            offset -= GridView.LeftCoord;
             return offset;
         }
 

@@ -211,8 +211,9 @@ namespace Solritro.Client.Win.Forms.Extensions
                 if (col.VisibleIndex < column.VisibleIndex)
                     offset += col.VisibleWidth;
 
-            // Adds a fixed 18 pixels to the summed widths of the visible columns left of this one.
-            return offset += 18;
+            // Adds a fixed 18 pixels to the summed widths of the visible columns left of this one,
+            // less the width scrolled out to the left.
+            return offset += 18 - _gridview.LeftCoord;
         }
 
         /// <summary>
@@ -276,14 +277,19 @@ namespace Solritro.Client.Win.Forms.Extensions
         }
 
         /// <summary>
-        /// The tooltip controller belongs to this helper and is released here. It is set to null so
-        /// a second Dispose does nothing.
+        /// The tooltip controller belongs to this helper and is released here, and the grid's
+        /// handlers are detached. It is set to null so a second Dispose does nothing.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
                 if (_tooltips != null)
+                {
                     _tooltips.Dispose();
+                    _gridview.MouseMove -= _gridview_MouseMove;
+                    _gridview.MouseUp -= _gridview_MouseUp;
+                    _gridview.CustomDrawCell -= _gridview_CustomDrawCell;
+                }
 
             _tooltips = null;
         }
@@ -292,11 +298,24 @@ namespace Solritro.Client.Win.Forms.Extensions
 
         public class Attachment
         {
+            /// <summary>
+            /// One bitmap per cached icon, shared by every attachment drawn with it, as collections
+            /// are made anew on each paint and mouse move.
+            /// </summary>
+            private static readonly System.Collections.Generic.Dictionary<System.Drawing.Icon, System.Drawing.Bitmap> _bitmaps =
+                new System.Collections.Generic.Dictionary<System.Drawing.Icon, System.Drawing.Bitmap>();
+
             public Attachment(System.Guid id, string attachmentName)
             {
                 Id = id;
                 Caption = attachmentName;
-                Icon = FileIconHelper.GetIconFromCache(attachmentName, true).ToBitmap();
+                var icon = FileIconHelper.GetIconFromCache(attachmentName, true);
+                lock (_bitmaps)
+                {
+                    if (!_bitmaps.ContainsKey(icon))
+                        _bitmaps.Add(icon, icon.ToBitmap());
+                    Icon = _bitmaps[icon];
+                }
             }
 
             public System.Guid Id { get; set; }

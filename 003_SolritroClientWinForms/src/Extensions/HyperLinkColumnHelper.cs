@@ -90,7 +90,8 @@ namespace Solritro.Client.Win.Forms.Extensions
                     rect
                 );
 
-                StringPainter.Default.DrawString(new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics), info);
+                using (var cache = new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics))
+                    StringPainter.Default.DrawString(cache, info);
                 e.Handled = true;
             }
             catch (Exception ex)
@@ -254,8 +255,10 @@ namespace Solritro.Client.Win.Forms.Extensions
         private HyperLinkColumnHelper.HyperLinkCollection GetHyperLinks(int rowHandle)
         {
             int id = gridView.GetDataSourceRowIndex(rowHandle);
-            if (!Links.ContainsKey(id))
-                Links.Add(id, new HyperLinkCollection(gridView.GetRowCellValue(rowHandle, linkColumn).ToString()));
+            // A null value gives an empty text; a changed value is parsed anew.
+            string text = Convert.ToString(gridView.GetRowCellValue(rowHandle, linkColumn));
+            if (!Links.ContainsKey(id) || Links[id].Source != text)
+                Links[id] = new HyperLinkCollection(text);
             return Links[id];
         }
 
@@ -352,6 +355,7 @@ namespace Solritro.Client.Win.Forms.Extensions
             public string[] Names { get; private set; }
             public object[] Blocks { get; private set; }
             public string Text { get; private set; }
+            public string Source { get; private set; }
 
             private string Template { get; set; }
 
@@ -360,12 +364,14 @@ namespace Solritro.Client.Win.Forms.Extensions
 
             public HyperLinkCollection(string text)
             {
-                Template = text;
+                Source = text;
+                // Braces of the text are doubled, so only the link placeholders are format items.
+                Template = text.Replace("{", "{{").Replace("}", "}}");
                 Links = ParseLinks(text);
                 var names = new List<string>();
                 for (int i = 0; i < Links.Length; i++)
                 {
-                    Template = Template.Replace(Links[i].SourceText, string.Format("{{{0}}}", i));
+                    Template = Template.Replace(Links[i].SourceText.Replace("{", "{{").Replace("}", "}}"), string.Format("{{{0}}}", i));
                     names.Add(Links[i].Title);
                     Links[i].Updated += (sender, e) => { UpdateDisplayText(); };
                 }
@@ -427,7 +433,8 @@ namespace Solritro.Client.Win.Forms.Extensions
             {
 
                 int i = 0, p = 0;
-                var match = Regex.Match(text, @"\{[0-9]*\}", RegexOptions.IgnoreCase);
+                // A placeholder follows an even number of braces; the others are doubled text.
+                var match = Regex.Match(text, @"(?<=(?:^|[^{])(?:\{\{)*)\{[0-9]*\}", RegexOptions.IgnoreCase);
 
                 var result = new List<object>();
 
