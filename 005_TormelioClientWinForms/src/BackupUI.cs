@@ -180,6 +180,8 @@ namespace Tormelio.Client.Win.Forms {
                         UpdateProgress(100, 100, Strings.OperationCompletedCaption);
                     } else {
                         UpdateProgress(0, 0, Strings.OperationCanceledCaption);
+                        // A cancelled or failed restore leaves the configuration as it is.
+                        return;
                     }
                     // restore registry
                     string machineName = Environment.MachineName;

@@ -301,7 +301,7 @@ namespace Tormelio.Client.Win.Forms
 			this.textEditDataServerPortNumber.Location = new System.Drawing.Point(332, 147);
 			this.textEditDataServerPortNumber.Name = "textEditDataServerPortNumber";
 			this.textEditDataServerPortNumber.Properties.Mask.AutoComplete = DevExpress.XtraEditors.Mask.AutoCompleteType.Optimistic;
-			this.textEditDataServerPortNumber.Properties.Mask.EditMask = "\\d+\\d\\d\\d";
+			this.textEditDataServerPortNumber.Properties.Mask.EditMask = "([1-9]\\d{0,3}|[1-5]\\d{4}|6[0-4]\\d{3}|65[0-4]\\d\\d|655[0-2]\\d|6553[0-5])";
 			this.textEditDataServerPortNumber.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
 			this.textEditDataServerPortNumber.Properties.Mask.SaveLiteral = false;
 			this.textEditDataServerPortNumber.Size = new System.Drawing.Size(70, 20);

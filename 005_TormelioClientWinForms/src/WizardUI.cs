@@ -67,10 +67,11 @@ namespace Tormelio.Client.Win.Forms
 				SkipActiovation = false;
 			}
 
-			// Split keeps only the first two words, so "Ann Marie Lee" shows as "Ann" and "Marie".
+			// The first word is the first name and the rest the last name, so "Ann Marie Lee" shows as
+			// "Ann" and "Marie Lee".
 			if (!string.IsNullOrEmpty(this.Config.AdminUser) && this.Config.AdminUser.Contains(" "))
 			{
-				var ss = this.Config.AdminUser.Split(' ');
+				var ss = this.Config.AdminUser.Split(new[] { ' ' }, 2);
 				firstNameTextEdit.Text = ss[0];
 				lastNameTextEdit.Text = ss[1];
 			}
@@ -108,8 +109,14 @@ namespace Tormelio.Client.Win.Forms
 			wizardPageUserDetails.Text = Strings.WizardPageEnterDefaultUser;
 			wizardPageConfirmation.Text = Strings.WizardPageCompletingSetup;
 
-			wizardControl1.NextText = Strings.WizardAcceptCaption;
-			wizardControl1.CancelText = Strings.DeclineCaption;
+			// Accept and Decline belong to the EULA page alone.
+			if (wizardControl1.SelectedPage == wizardPageEULA)
+			{
+				wizardControl1.NextText = Strings.WizardAcceptCaption;
+				wizardControl1.CancelText = Strings.DeclineCaption;
+			}
+			else
+				ResetNextCancelCaptions();
 			wizardControl1.FinishText = Strings.WizardFinishCaption;
 			checkEditDataInMyDocuments.Text = Strings.WizardCheckBoxDataInMyDocuments;
 			checkEditUseDataServer.Text = Strings.WizardCheckBoxUseDataServerService;

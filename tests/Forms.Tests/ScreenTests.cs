@@ -288,6 +288,15 @@ namespace Tormelio.Tests
                 host.Config.Flush();
                 Assert.Equal("KEY-1", host.Config.SoftwareID);
                 Assert.Null(host.MsgBox.LastError);
+
+                // A restore that fails leaves the configuration as it is.
+                host.Config.SoftwareID = "KEY-3";
+                host.Config.Flush();
+                string broken = Path.Combine(config.TargetFolder, "broken" + config.FileExtension);
+                File.WriteAllText(broken, "not an archive");
+                RunUntilClosed(TormelioForms.RestoreForm(config, broken));
+                host.Config.Flush();
+                Assert.Equal("KEY-3", host.Config.SoftwareID);
                 using (var session = new Session())
                     Assert.NotNull(User.EnsureAdminAccount(session));
             }

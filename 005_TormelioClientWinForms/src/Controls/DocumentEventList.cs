@@ -100,6 +100,10 @@ namespace  Tormelio.Client.Win.Forms.Controls {
             var dateFilterItem = dateFilter1.SelectedValue;
             // With no range selected, the base filter applies unchanged.
             if (dateFilterItem.HasValue) {
+                // A range open on one side keeps only the bound it has.
+                if (!dateFilterItem.FirstDate.HasValue || !dateFilterItem.LastDate.HasValue)
+                    return new BinaryOperator(colEntryDate.FieldName, dateFilterItem.FirstDate ?? dateFilterItem.LastDate,
+                        dateFilterItem.FirstDate.HasValue ? BinaryOperatorType.GreaterOrEqual : BinaryOperatorType.LessOrEqual);
                 // Between includes both ends, so rows dated on either boundary day stay in the
                 // list.
                 return new BetweenOperator(colEntryDate.FieldName, dateFilterItem.FirstDate, dateFilterItem.LastDate);

@@ -133,8 +133,10 @@ namespace Tormelio.Client.Win.Forms.Controls
             {
                 var firstDate = f.FirstDate;
                 var lastDate = f.LastDate;
-                // A missing first or last date is passed as a null operand instead of dropping the
-                // condition.
+                // A range open on one side keeps only the bound it has.
+                if (!firstDate.HasValue || !lastDate.HasValue)
+                    return new BinaryOperator(this.colEntryDate.FieldName, firstDate ?? lastDate,
+                        firstDate.HasValue ? BinaryOperatorType.GreaterOrEqual : BinaryOperatorType.LessOrEqual);
                 return new BetweenOperator(
                     this.colEntryDate.FieldName,
                     firstDate.HasValue ? (CriteriaOperator)firstDate.Value : null,
