@@ -38,7 +38,7 @@ namespace DevExpress.Xpo
         /// <summary>Writes every pending change in one transaction; changes made by OnSaved handlers are written too.</summary>
         public void CommitChanges()
         {
-            for (int round = 0; round < 5 && GetObjectsToSave().Count + GetObjectsToDelete().Count > 0; round++)
+            for (int round = 0; round < 5 && NewObjects.Count + ChangedObjects.Count + DeletedObjects.Count > 0; round++)
                 Write(NewObjects.Concat(ChangedObjects).Distinct().ToList(), DeletedObjects.ToList());
         }
 

@@ -288,7 +288,8 @@ namespace Tormelio.Tests
                 side.Name = "Changed";
                 new Side(uow, true) { Name = "New" };
                 uow.Delete(side);
-                Assert.True(uow.InTransaction);
+                Assert.NotEmpty(uow.GetObjectsToSave());
+                Assert.NotEmpty(uow.GetObjectsToDelete());
             }
             using (var session = new Session())
                 Assert.Equal("ACME", new XPQuery<Side>(session).Single().Name);
