@@ -17,13 +17,13 @@ namespace Solritro.Client.Core.Tools
         public static int ExecuteCommand(string Command, int WaitForExitTime)
         {
             int ExitCode;
-            bool log_events = false;
+            bool noLog = false;
             ProcessStartInfo ProcessInfo;
             Process Process;
 
             if (Command.Contains("[nolog]"))
             {
-                log_events = true;
+                noLog = true;
                 Command = Command.Remove(Command.IndexOf("[nolog]"), 7).Trim();
             }
 
@@ -37,7 +37,7 @@ namespace Solritro.Client.Core.Tools
 
             if (Process.HasExited)
             {
-                if (log_events)
+                if (noLog)
                     ExitCode = 0;
                 else    
                     ExitCode = Process.ExitCode;
