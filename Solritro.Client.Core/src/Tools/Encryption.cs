@@ -85,7 +85,7 @@ namespace Solritro.Client.Core.Tools
                 return "";
 
             byte[] keyArray;
-            byte[] toEncryptArray = Convert.FromBase64String(cipherString);
+            byte[] toDecryptArray = Convert.FromBase64String(cipherString);
 
             if (useHashing)
             {
@@ -106,7 +106,7 @@ namespace Solritro.Client.Core.Tools
                 tdes.Padding = PaddingMode.PKCS7;
 
                 ICryptoTransform cTransform = tdes.CreateDecryptor();
-                byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+                byte[] resultArray = cTransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
                 tdes.Clear();
 
                 // return decrypted value
