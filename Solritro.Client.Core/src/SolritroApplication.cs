@@ -75,7 +75,7 @@ namespace Solritro.Client.Core
                 Directory.CreateDirectory(PathHelper.AppDataDirectory);
             }
 
-            var path = PathHelper.ParsePath(("{A}\\" + fileName));
+            var path = PathHelper.ParsePath("{A}\\" + fileName);
 
             if (File.Exists(path))
             {

@@ -13,8 +13,7 @@ namespace Solritro.Client.Core.Extensions
             {
                 // The stream stays open: the image reads from it for as long as it lives.
                 var ms = new MemoryStream(byteArrayIn);
-                var returnImage = Image.FromStream(ms);
-                return returnImage;
+                return Image.FromStream(ms);
             }
 
             return null;

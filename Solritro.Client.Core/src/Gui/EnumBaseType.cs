@@ -72,7 +72,7 @@ namespace Solritro.Client.Core.Gui
         /// <returns></returns>
         protected internal static ReadOnlyCollection<T> GetBaseItems()
         {
-            return enumValuesDict[(typeof(T).Name)].AsReadOnly();
+            return enumValuesDict[typeof(T).Name].AsReadOnly();
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Solritro.Client.Core.Gui
         /// <returns>Enum object or null if not found</returns>
         protected internal static T GetBaseByKey(int key)
         {
-            foreach (T existing in enumValuesDict[(typeof(T).Name)])
+            foreach (T existing in enumValuesDict[typeof(T).Name])
             {
                 if (existing.Key == key)
                     return existing;
@@ -98,7 +98,7 @@ namespace Solritro.Client.Core.Gui
         /// <returns>Enum object or null if not found</returns>
         protected internal static T GetBaseByName(string name)
         {
-            foreach (T existing in enumValuesDict[(typeof(T).Name)])
+            foreach (T existing in enumValuesDict[typeof(T).Name])
             {
                 if (existing.Name == name)
                     return existing;
