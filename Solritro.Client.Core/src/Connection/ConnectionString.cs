@@ -35,10 +35,10 @@ namespace Solritro.Client.Core.Connection
             return result;
         }
 
-        public string this[string index]
+        public string this[string key]
         {
-            get { return parts[index]; }
-            set { parts[index] = value; }
+            get { return parts[key]; }
+            set { parts[key] = value; }
         }
 
         public void Add(string key, string value)
@@ -75,8 +75,8 @@ namespace Solritro.Client.Core.Connection
 
         public static string GetDatabaseFile(string connection)
         {
-            var connectionString = connection.Split(';');
-            foreach (var s in connectionString)
+            var parts = connection.Split(';');
+            foreach (var s in parts)
             {
                 if (s.Contains("Data Source="))
                 {
@@ -88,13 +88,13 @@ namespace Solritro.Client.Core.Connection
 
         public static string SetDatabaseFile(string connection, string file)
         {
-            var connectionString = connection.Split(';');
-            for (var i = 0; i < connectionString.Length; i++)
+            var parts = connection.Split(';');
+            for (var i = 0; i < parts.Length; i++)
             {
-                if (connectionString[i].Contains("Data Source="))
+                if (parts[i].Contains("Data Source="))
                 {
-                    connectionString[i] = "Data Source=" + file;
-                    return string.Join(";", connectionString);
+                    parts[i] = "Data Source=" + file;
+                    return string.Join(";", parts);
                 }
             }
             return string.Empty;
