@@ -35,7 +35,7 @@ namespace Solritro.Client.Core
         string OperationCanceledError { get; }
         string InvalidOrIncompleteRecordInfo { get; }
         string FieldX0ValueIsMissing { get; }
-        string ErrorX0OccuredWhileSavingRecordInDataForm { get; }
+        string ErrorX0OccurredWhileSavingRecordInDataForm { get; }
 
         string DateFilterTodayPlusMinus3Days { get; }
         string DateFilterTodayPlusMinus1Month { get; }

@@ -404,7 +404,7 @@ namespace Solritro.Client.Win.Forms
             }
             catch (Exception ex)
             {
-                if (MsgBox.AskYesNoWithError(string.Format(CoreUI.Strings.ErrorX0OccuredWhileSavingRecordInDataForm, ex.Message), false))
+                if (MsgBox.AskYesNoWithError(string.Format(CoreUI.Strings.ErrorX0OccurredWhileSavingRecordInDataForm, ex.Message), false))
                 {
                     DiscardChanges();
                     return true;

@@ -138,7 +138,7 @@ namespace Solritro.Client.Core.Strings
             get { return "Feld \"{0}\" darf nicht leer sein."; }
         }
 
-        public string ErrorX0OccuredWhileSavingRecordInDataForm
+        public string ErrorX0OccurredWhileSavingRecordInDataForm
         {
             get
             {

@@ -138,7 +138,7 @@ namespace Solritro.Client.Core.Strings
             get { return "Field \"{0}\" cannot be empty."; }
         }
 
-        public string ErrorX0OccuredWhileSavingRecordInDataForm
+        public string ErrorX0OccurredWhileSavingRecordInDataForm
         {
             get { return "Error occurred while saving record.\n\n{0}\n\nIgnore this error? Warning: All changes will NOT be saved!"; }
         }

@@ -137,7 +137,7 @@ namespace Solritro.Client.Core.Strings
             get { return "Laukas \"{0}\" negali būti tuščias."; }
         }
 
-        public string ErrorX0OccuredWhileSavingRecordInDataForm
+        public string ErrorX0OccurredWhileSavingRecordInDataForm
         {
             get
             {
