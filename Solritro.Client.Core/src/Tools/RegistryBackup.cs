@@ -3,12 +3,12 @@ using System;
 namespace Solritro.Client.Core.Tools
 {
     /// <summary>
-    /// Klasė, skirta reemtrui importuoti arba eksportuoti.
+    /// Klasė, skirta registrui importuoti arba eksportuoti.
     /// </summary>
     public static class RegistryBackup
     {
         /// <summary>
-        /// Atsarginė reemtro kopija.
+        /// Atsarginė registro kopija.
         /// </summary>
         /// <param name="key_full">Grynalapio registro vieta.</param>
         /// <param name="file">Failas į kurį bus eksportuotas registras.</param>
@@ -18,9 +18,9 @@ namespace Solritro.Client.Core.Tools
         }
 
         /// <summary>
-        /// Atstato reemtro.
+        /// Atstato registrą.
         /// </summary>
-        /// <param name="file">Failas iš kurio bus importuojamos reemtro reikšmės.</param>
+        /// <param name="file">Failas iš kurio bus importuojamos registro reikšmės.</param>
         public static void RestoreRegistry(string file)
         {
             WinCmd.ExecuteCommand(string.Format("REG.EXE IMPORT \"{0}\"", StripQuotes(file)), 5000);
