@@ -106,7 +106,7 @@ namespace Solritro.Client.Win.Forms.Extensions
             var lastLink = hoverLinkBlock;
             hoverLinkBlock = null;
             if (lastLink != null)
-                lastLink.MouseHower = false;
+                lastLink.MouseHover = false;
 
             var lastRow = hoverRowHandle;
             hoverRowHandle = int.MinValue;
@@ -121,7 +121,7 @@ namespace Solritro.Client.Win.Forms.Extensions
             {
                 var lastLink = hoverLinkBlock;
                 hoverLinkBlock = null;
-                lastLink.MouseHower = false;
+                lastLink.MouseHover = false;
             }
 
             if (hoverRowHandle != int.MinValue)
@@ -138,27 +138,27 @@ namespace Solritro.Client.Win.Forms.Extensions
                 hoverRowHandle = info.RowHandle;
                 hoverLinkBlock = this.GetLink(info);
                 if (hoverLinkBlock != null)
-                    hoverLinkBlock.MouseHower = true;
+                    hoverLinkBlock.MouseHover = true;
 
                 gridView.InvalidateRowCell(hoverRowHandle, linkColumn);
             }
 
-            WaitCursor = hoverRowHandle != int.MinValue && hoverLinkBlock != null;
+            CursorIsHandIcon = hoverRowHandle != int.MinValue && hoverLinkBlock != null;
         }
 
-        bool _waitCursor = false;
-        private bool WaitCursor
+        bool _cursorIsHandIcon = false;
+        private bool CursorIsHandIcon
         {
             get
             {
-                return _waitCursor;
+                return _cursorIsHandIcon;
             }
 
             set
             {
-                if (_waitCursor != value)
+                if (_cursorIsHandIcon != value)
                 {
-                    _waitCursor = value;
+                    _cursorIsHandIcon = value;
                     gridView.GridControl.Cursor = value ? Cursors.Hand : Cursors.Default;
                 }
             }
@@ -189,14 +189,12 @@ namespace Solritro.Client.Win.Forms.Extensions
         /// </summary>
         private string GetHTMLText(int rowHandle)
         {
-            var links = GetHyperLinks(rowHandle);
-            return links.DisplayText;
+            return GetHyperLinks(rowHandle).DisplayText;
         }
 
         private string GetSimpleText(int rowHandle)
         {
-            var links = GetHyperLinks(rowHandle);
-            return links.SimpleText;
+            return GetHyperLinks(rowHandle).SimpleText;
         }
 
         private HyperLinkColumnHelper.HyperLinkBlock GetLink(GridHitInfo info)
@@ -217,7 +215,7 @@ namespace Solritro.Client.Win.Forms.Extensions
             }
             catch (Exception e)
             {
-                Console.WriteLine(e.Message.ToString());
+                Console.WriteLine(e.Message);
             }
             return null;
         }
@@ -294,27 +292,27 @@ namespace Solritro.Client.Win.Forms.Extensions
                 Reference = match.Groups[1].Value;
                 Title = match.Groups[2].Value;
                 Visited = false;
-                MouseHower = false;
+                MouseHover = false;
             }
 
-            private bool _MouseHower;
+            private bool _MouseHover;
             private bool _Visited;
 
             // Raised when the hover or visited state changes
             public event EventHandler Updated;
 
-            public bool MouseHower
+            public bool MouseHover
             {
                 get
                 {
-                    return _MouseHower;
+                    return _MouseHover;
                 }
 
                 set
                 {
-                    if (_MouseHower != value)
+                    if (_MouseHover != value)
                     {
-                        _MouseHower = value;
+                        _MouseHover = value;
                         OnPropertyUpdated();
                     }
                 }
@@ -395,7 +393,7 @@ namespace Solritro.Client.Win.Forms.Extensions
                 foreach (var item in Links)
                 {
                     string color;
-                    if (item.MouseHower)
+                    if (item.MouseHover)
                     {
                         color = "Red";
                     }
@@ -410,7 +408,7 @@ namespace Solritro.Client.Win.Forms.Extensions
 
                     string template;
 
-                    if (item.MouseHower)
+                    if (item.MouseHover)
                     {
                         template = "<u><color={1}>{0}</color></u>";
                     }
