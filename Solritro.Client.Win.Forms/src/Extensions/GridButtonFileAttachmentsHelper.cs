@@ -213,7 +213,7 @@ namespace Solritro.Client.Win.Forms.Extensions
 
             // Adds a fixed 18 pixels to the summed widths of the visible columns left of this one,
             // less the width scrolled out to the left.
-            return offset += 18 - _gridview.LeftCoord;
+            return offset + 18 - _gridview.LeftCoord;
         }
 
         /// <summary>

@@ -295,7 +295,7 @@ namespace Solritro.Client.Win.Forms.Extensions
                 container.Add(this);
             }
             InitializeComponent();
-            Disposed += GridControlColumnButtonHelper_Disposed;
+            Disposed += GridButtonHelper_Disposed;
         }
 
         /// <summary>
@@ -318,7 +318,7 @@ namespace Solritro.Client.Win.Forms.Extensions
         /// <summary>
         /// Exceptions are swallowed so disposal of the component always completes.
         /// </summary>
-        private void GridControlColumnButtonHelper_Disposed(object sender, EventArgs e)
+        private void GridButtonHelper_Disposed(object sender, EventArgs e)
         {
             try
             {
@@ -422,11 +422,11 @@ namespace Solritro.Client.Win.Forms.Extensions
                     }
                 }
             }
-            catch (Exception s)
+            catch (Exception ex)
             {
                 // Painting errors are only written to the console, so one failing cell does not
                 // stop the grid from drawing.
-                Console.WriteLine(s);
+                Console.WriteLine(ex);
             }
         }
 
@@ -566,9 +566,9 @@ namespace Solritro.Client.Win.Forms.Extensions
                     HideTip();
                 }
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                Console.WriteLine(a.Message);
+                Console.WriteLine(ex.Message);
             }
         }
 
@@ -618,11 +618,11 @@ namespace Solritro.Client.Win.Forms.Extensions
                     }
                 }
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
                 // Exceptions from the hit test and from ButtonClick handlers are shown through
                 // CoreUI.MsgBox.
-                CoreUI.MsgBox.ShowError(a);
+                CoreUI.MsgBox.ShowError(ex);
             }
         }
 
@@ -671,17 +671,16 @@ namespace Solritro.Client.Win.Forms.Extensions
         /// three icons (48 px) put the strip start at 204. Then x 210 gives 6 and index 0, x 221
         /// gives 17 and index 1, and x 204 gives 0 and index -1.
         /// </summary>
-        private int CalculateButtonIndex(int xPositionInGrid, int attachmentsCount)
+        private int CalculateButtonIndex(int xPositionInGrid, int buttonCount)
         {
-            var buttonsTotalWidth = 16*attachmentsCount;
+            var buttonsTotalWidth = 16*buttonCount;
             xImageColOffset = CalculateOffset();
             var imageStart = xPositionInGrid - xImageColOffset - GridColumn.VisibleWidth + buttonsTotalWidth;
             if (imageStart < 0 || imageStart > buttonsTotalWidth)
             {
                 return -1;
             }
-            var ret = (int) Math.Ceiling(((double) imageStart/16));
-            return ret - 1;
+            return (int) Math.Ceiling(((double) imageStart/16)) - 1;
         }
 
         private void ShowTip(string message, Point location)
