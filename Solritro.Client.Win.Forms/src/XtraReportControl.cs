@@ -46,7 +46,7 @@ namespace Solritro.Client.Win.Forms
             //1) reload XPCollection (need to apply some business criteria)
             //2) clear binding
             //3) bind dataset
-            this.Disposed += new EventHandler(DataEditControl_Disposed);
+            this.Disposed += new EventHandler(XtraReportControl_Disposed);
 		}
 
         protected XtraReportControl(Dictionary<string, object> editParams)
@@ -73,8 +73,7 @@ namespace Solritro.Client.Win.Forms
             {
                 // BindingContext hands back the same manager for the same collection, so this
                 // follows the position the bound controls use.
-                var bm = BindingContext[ViewData];
-                return bm.Current;
+                return BindingContext[ViewData].Current;
             }
         }
 
@@ -187,7 +186,7 @@ namespace Solritro.Client.Win.Forms
         /// The unit of work is disposed before its collection. Each is nulled, so a second run does
         /// nothing.
         /// </summary>
-        private void DataEditControl_Disposed(object sender, EventArgs e)
+        private void XtraReportControl_Disposed(object sender, EventArgs e)
         {
             try
             {

@@ -28,8 +28,7 @@ namespace Solritro.Client.Win.Forms.Controls
 
         public void Move(int x, int y)
         {
-            Point p = new Point(x, y);
-            this.Location = p;
+            this.Location = new Point(x, y);
         }
 
         protected override void OnLoad(EventArgs e)
