@@ -90,20 +90,20 @@ namespace Solritro.Client.Win.Forms
             this.PerformLayout();
         }
 
-        public DefaultInputBoxForm(string caption, string promt)
+        public DefaultInputBoxForm(string caption, string prompt)
         {
             InitializeComponent();
 
             // Runs after InitializeComponent, so the bracketed designer placeholders are always
             // replaced.
             this.Text = caption;
-            labelControl1.Text = promt;
+            labelControl1.Text = prompt;
 
             simpleButtonOk.Text = CoreUI.Strings.OKCaption;
             simpleButtonCancel.Text = CoreUI.Strings.CancelCaption;
         }
 
-        public DefaultInputBoxForm(string caption, string promt, char passwordChar) : this(caption, promt)
+        public DefaultInputBoxForm(string caption, string prompt, char passwordChar) : this(caption, prompt)
         {
             textEditText.Properties.PasswordChar = passwordChar;            
         }

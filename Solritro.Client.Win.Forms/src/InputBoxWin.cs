@@ -5,9 +5,9 @@ namespace Solritro.Client.Win.Forms
 {
   public static class InputBoxWin
   {
-    public static string GetString(string caption, string promt)
+    public static string GetString(string caption, string prompt)
     {
-      using (DefaultInputBoxForm f = new DefaultInputBoxForm(caption, promt))
+      using (DefaultInputBoxForm f = new DefaultInputBoxForm(caption, prompt))
       {
         if (f.ShowDialog() == DialogResult.OK)
         {
@@ -17,9 +17,9 @@ namespace Solritro.Client.Win.Forms
       }
     }
 
-    public static string GetPassword(string caption, string promt)
+    public static string GetPassword(string caption, string prompt)
     {
-      using (DefaultInputBoxForm f = new DefaultInputBoxForm(caption, promt, '*'))
+      using (DefaultInputBoxForm f = new DefaultInputBoxForm(caption, prompt, '*'))
       {
         if (f.ShowDialog() == DialogResult.OK)
         {
