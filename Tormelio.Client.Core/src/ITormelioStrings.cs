@@ -41,7 +41,7 @@ namespace Tormelio.Client.Core
         string DatabaseField { get; }
         string DatabaseLoginField { get; }
         string DatabasePasswordField { get; }
-        string CommandPromtGroupCaption { get; }
+        string CommandPromptGroupCaption { get; }
         string PreRunEventsField { get; }
         string PostRunEventsField { get; }
         string OpenLogFileAction { get; }
@@ -245,7 +245,7 @@ namespace Tormelio.Client.Core
         string EULARtfText { get; }
         string AdminUserField { get; }
         string UseHttpProtocolCaption { get; }
-        string UseNetTcpProtolCaption { get; }
+        string UseNetTcpProtocolCaption { get; }
         string WizardCheckBoxUseDataServerService { get; }
         string ServerServiceHostNameField { get; }
         string ServerServiceProtocolField { get; }
@@ -267,7 +267,7 @@ namespace Tormelio.Client.Core
         string DownloadFileQuestionText { get; }
         string FileNameField { get; }
         string FileTypeField { get; }
-        string FileSouceField { get; }
+        string FileSourceField { get; }
         string RequiredFieldCaption { get; }
         string RecommendedFieldCaption { get; }
         string PublisherField { get; }

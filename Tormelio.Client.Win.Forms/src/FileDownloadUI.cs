@@ -31,7 +31,7 @@ namespace Tormelio.Client.Win.Forms
                 labelControlQuestion.Text = Strings.DownloadFileQuestionText;
                 labelControlFileNameCaption.Text = Strings.FileNameField;
                 labelControlFileTypeCaption.Text = Strings.FileTypeField;
-                labelControlFileSourceCaption.Text = Strings.FileSouceField;
+                labelControlFileSourceCaption.Text = Strings.FileSourceField;
                 simpleButtonOpen.Text = Strings.OpenCaption;
                 simpleButtonSave.Text = Strings.SaveCaption;
                 simpleButtonCancel.Text = Strings.CancelCaption;

@@ -76,7 +76,7 @@ namespace Tormelio.Client.Win.Forms
 				lastNameTextEdit.Text = ss[1];
 			}
 
-			comboBoxEditDataServerProtocol.Properties.Items.Add(Strings.UseNetTcpProtolCaption);
+			comboBoxEditDataServerProtocol.Properties.Items.Add(Strings.UseNetTcpProtocolCaption);
 			comboBoxEditDataServerProtocol.Properties.Items.Add(Strings.UseHttpProtocolCaption);
 			comboBoxEditDataServerProtocol.SelectedIndex = 0;
 			this.textEditDataServerPortNumber.MarkControlAsRequired();

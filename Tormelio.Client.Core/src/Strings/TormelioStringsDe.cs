@@ -191,7 +191,7 @@ namespace Tormelio.Client.Core.Strings
             get { return "Datenbankkennwort"; }
         }
 
-        public string CommandPromtGroupCaption
+        public string CommandPromptGroupCaption
         {
             get { return "Eingabeaufforderung"; }
         }
@@ -1223,7 +1223,7 @@ Wenn Sie diese Bedingungen nicht annehmen, w\'e4hlen Sie Ablehnen; die Einrichtu
             get { return "HTTP"; }
         }
 
-        public string UseNetTcpProtolCaption
+        public string UseNetTcpProtocolCaption
         {
             get { return "TCP (net.tcp)"; }
         }
@@ -1333,7 +1333,7 @@ Wenn Sie diese Bedingungen nicht annehmen, w\'e4hlen Sie Ablehnen; die Einrichtu
             get { return "Dateityp"; }
         }
 
-        public string FileSouceField
+        public string FileSourceField
         {
             get { return "Quelle"; }
         }

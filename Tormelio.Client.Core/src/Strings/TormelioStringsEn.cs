@@ -191,7 +191,7 @@ namespace Tormelio.Client.Core.Strings
             get { return "Database Password"; }
         }
 
-        public string CommandPromtGroupCaption
+        public string CommandPromptGroupCaption
         {
             get { return "Command Prompt"; }
         }
@@ -1223,7 +1223,7 @@ If you do not accept these terms, choose Decline and the setup will end.\par
             get { return "HTTP"; }
         }
 
-        public string UseNetTcpProtolCaption
+        public string UseNetTcpProtocolCaption
         {
             get { return "TCP (net.tcp)"; }
         }
@@ -1333,7 +1333,7 @@ If you do not accept these terms, choose Decline and the setup will end.\par
             get { return "File Type"; }
         }
 
-        public string FileSouceField
+        public string FileSourceField
         {
             get { return "Source"; }
         }

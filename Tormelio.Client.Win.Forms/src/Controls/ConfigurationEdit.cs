@@ -146,7 +146,7 @@ namespace Tormelio.Client.Win.Forms.Controls
                 this.simpleLabelItemFilesAndFolders.Text = strings.FilesAndFoldersGroupCaption;
                 this.ItemForDataSourceLocalPath.Text = strings.DataSourceLocalFolderField;
                 this.ItemForDataSourceUrl.Text = strings.DataSourceUrlField;
-                this.simpleLabelItemCommandPromtGroup.Text = strings.CommandPromtGroupCaption;
+                this.simpleLabelItemCommandPromtGroup.Text = strings.CommandPromptGroupCaption;
                 this.layoutControlItemPreRunEvents.Text = strings.PreRunEventsField;
                 this.layoutControlItemPostRunEvents.Text = strings.PostRunEventsField;
                 this.simpleButtonOpenLogFile.Text = strings.OpenLogFileAction;
