@@ -121,8 +121,8 @@ namespace Tormelio.Client.Core
 
         #region Constructors
 
-        private GroupEnum(string value, GroupType type)
-            : base(value)
+        private GroupEnum(string name, GroupType type)
+            : base(name)
         {
             Type = type;
         }

@@ -9,7 +9,7 @@ namespace Tormelio.Client.Core
 
         /// <summary>
         /// Downloads a file from service and stores it in the given target file,
-        /// Retruns full name of downloaded file;
+        /// Returns full name of downloaded file;
         /// </summary>
         /// <param name="fileReference">Specifies the name of stored file on the data service</param>
         /// <param name="fileName">The name of uploaded file</param>
