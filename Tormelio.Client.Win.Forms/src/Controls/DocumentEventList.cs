@@ -54,7 +54,7 @@ namespace  Tormelio.Client.Win.Forms.Controls {
             InitializeGrid(gridView1);
 
             // radio buttons
-            dateFilter1.SelectValue((DateRangeFilterEnum)((ILocalConfiguration)TormelioDataListControl.Config).FilterConfig.DocumentsDateFilter);
+            dateFilter1.SelectValue((DateRangeFilterEnum)TormelioDataListControl.Config.FilterConfig.DocumentsDateFilter);
 
             // create hyperlink
             gridView1.CreateHyperlink(colPrintableText, (s, e) => {

@@ -60,7 +60,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             else
             {
                 // The configured value is stored as a number and cast to DateRangeFilterEnum.
-                dateFilter1.SelectValue((DateRangeFilterEnum)((ILocalConfiguration)Config).FilterConfig.DocumentsDateFilter);
+                dateFilter1.SelectValue((DateRangeFilterEnum)Config.FilterConfig.DocumentsDateFilter);
             }
 
             TextFields.Add(this.colCode.FieldName);
@@ -119,7 +119,7 @@ namespace Tormelio.Client.Win.Forms.Controls
                 this.labelControlRecordsWithIncompletedData.Text =
                     string.Format(" - {0}.", Strings.RecordsWithIncompleteData);
 
-                ((GridGroupSummaryItem)this.gridView1.GroupSummary[0]).DisplayFormat = 
+                this.gridView1.GroupSummary[0].DisplayFormat = 
                     Strings.GroupSummaryDisplayFormatCountingX0Rows;
 
                 this.ResumeLayout();
