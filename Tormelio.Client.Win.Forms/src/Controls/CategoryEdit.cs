@@ -121,8 +121,7 @@ namespace Tormelio.Client.Win.Forms.Controls
 					foreach (Solritro.Client.Core.Gui.DateRangeFilterEnum k in docVaues)
 					{
 						string s = "?";
-						Solritro.Client.Core.Gui.DateRangeFilterEnum val = k;
-						switch (val)
+						switch (k)
 						{
 							case Solritro.Client.Core.Gui.DateRangeFilterEnum.TodayPlusMinus3Days: s = Strings.DateFilterTodayPlusMinus3Days; break;
 							case Solritro.Client.Core.Gui.DateRangeFilterEnum.TodayPlusMinus1Month: s = Strings.DateFilterTodayPlusMinus1Month; break;

@@ -826,8 +826,7 @@ namespace Tormelio.Client.Win.Forms.Controls
                 using (Solritro.Client.Win.Forms.UserControlPopupForm editor =
                     new Solritro.Client.Win.Forms.UserControlPopupForm(control, title))
                 {
-                    DialogResult result = editor.ShowDialog();
-                    if (result == DialogResult.OK)
+                    if (editor.ShowDialog() == DialogResult.OK)
                     {
                         // The side list is refreshed so a new or renamed side shows up in the
                         // lookup.
@@ -874,7 +873,7 @@ namespace Tormelio.Client.Win.Forms.Controls
         private void DoUpdatesAfterDocumentCategoryChanged()
         {
             // Handlers that check EventsEnabled skip their work while the property set is rebuilt.
-            using (var u = new EventsUpdater(this) { EventsEnabled = false })
+            using (new EventsUpdater(this) { EventsEnabled = false })
             {
                 if (this.Current != null)
                 {
@@ -920,8 +919,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             var row = ((XPCollection<Tormelio.Data.Types.DocumentProperty>)this.gridViewProperties.DataSource)[
                 this.gridViewProperties.GetDataSourceRowIndex(focusedRowHandle)];
 
-            var rowType = row.Type;
-            if (rowType == PropertyType.Lookup)
+            if (row.Type == PropertyType.Lookup)
             {
                 this.propertyRepositoryItemComboBox.Items.AddRange(row.GetUniquePopupValues());
             }

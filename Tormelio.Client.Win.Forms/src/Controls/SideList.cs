@@ -148,9 +148,8 @@ namespace Tormelio.Client.Win.Forms.Controls
 
         private bool AllowDeleteRecord()
         {
-            var current = (IDomainObject)this.Current;
             // Current must be a Side; a null Current fails when the property is read.
-            int docCount = ((Side)current).DocumentsCountFromLinqQuery;
+            int docCount = ((Side)this.Current).DocumentsCountFromLinqQuery;
             // A count of 0 allows deletion. With 3 documents, the warning shows 3 and the delete
             // is refused.
             if(docCount > 0)
