@@ -115,10 +115,10 @@ namespace Tormelio.Client.Win.Forms.Controls
 				}
 				this.propertyTypeListRepositoryItemLookUpEdit.DataSource = pairs;
 
-				Array docVaues = Enum.GetValues(typeof(Solritro.Client.Core.Gui.DateRangeFilterEnum));
+				Array dateFilterValues = Enum.GetValues(typeof(Solritro.Client.Core.Gui.DateRangeFilterEnum));
 				{
 					List<LookupRecord<int>> pairs2 = new List<LookupRecord<int>>();
-					foreach (Solritro.Client.Core.Gui.DateRangeFilterEnum k in docVaues)
+					foreach (Solritro.Client.Core.Gui.DateRangeFilterEnum k in dateFilterValues)
 					{
 						string s = "?";
 						switch (k)
@@ -171,12 +171,12 @@ namespace Tormelio.Client.Win.Forms.Controls
 		{
 			get
 			{
-				var rowHandle = gridView1.GetFocusedDataSourceRowIndex();
+				var dataSourceIndex = gridView1.GetFocusedDataSourceRowIndex();
 				// GetFocusedDataSourceRowIndex returns an index into xpCollectionProperties, not a
 				// view row position. The grid sorts by Group then Index, so the two can differ. It
 				// returns -1 when no row is focused.
-				return rowHandle != -1 ?
-					(PropertyTemplate)xpCollectionProperties[rowHandle] : null;
+				return dataSourceIndex != -1 ?
+					(PropertyTemplate)xpCollectionProperties[dataSourceIndex] : null;
 			}
 		}
 

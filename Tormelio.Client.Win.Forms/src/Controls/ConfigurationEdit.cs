@@ -388,13 +388,13 @@ namespace Tormelio.Client.Win.Forms.Controls
                     var path = folderBrowser.SelectedPath;
                     // The stored data source is the path of the folder.eddata file, not of its
                     // folder. A folder is accepted only if that file already exists in it.
-                    var dicomFile = string.Format("{0}\\{1}", path, "folder.eddata");
+                    var dataFile = string.Format("{0}\\{1}", path, "folder.eddata");
                     // Expanded {U} and {D} values are turned back into their tokens before
                     // storing. For example, if ApplyPathParams("{D}") gives C:\Base, then
                     // C:\Base\Data\folder.eddata is stored as {D}\Data\folder.eddata. {U} is
                     // replaced first.
-                    if (File.Exists(dicomFile))
-                        DataSourcePathButtonEdit.Text = dicomFile.Replace(Config.ApplyPathParams("{U}", false), "{U}").Replace(Config.ApplyPathParams("{D}", false), "{D}");
+                    if (File.Exists(dataFile))
+                        DataSourcePathButtonEdit.Text = dataFile.Replace(Config.ApplyPathParams("{U}", false), "{U}").Replace(Config.ApplyPathParams("{D}", false), "{D}");
                     else
                         throw new Exception("Selected folder is not valid data folder - folder.eddata file not found");
                 }
@@ -410,12 +410,12 @@ namespace Tormelio.Client.Win.Forms.Controls
                 if (folderBrowser.ShowDialog() == DialogResult.OK)
                 {
                     var path = folderBrowser.SelectedPath;
-                    var dicomFile = string.Format("{0}\\{1}", path, "folder.eddata");
+                    var dataFile = string.Format("{0}\\{1}", path, "folder.eddata");
 
                     // Copying is refused into a folder that already holds folder.eddata, so an
                     // existing database there is never overwritten. After the copy the editor
                     // shows Config.DataSource, not a path built here.
-                    if (!File.Exists(dicomFile))
+                    if (!File.Exists(dataFile))
                     {
                         Config.CopyDataFolder(dataFolder.FullName, path);
                         DataSourcePathButtonEdit.Text = Config.DataSource;

@@ -442,7 +442,7 @@ namespace Tormelio.Client.Win.Forms.Controls
         {
             string noDataText = Strings.DragAndDropFilesHereText;
             Font noDataFont = e.Appearance.Font;
-            Brush noDatabrush = e.Cache.GetSolidBrush(Color.Gray);
+            Brush noDataBrush = e.Cache.GetSolidBrush(Color.Gray);
             SizeF noDataSize = e.Graphics.MeasureString(noDataText, noDataFont);
             // The text is centered horizontally and placed one text height above the vertical
             // middle. For example, with 300x200 bounds at the origin and 120x13 text, it is drawn
@@ -450,7 +450,7 @@ namespace Tormelio.Client.Win.Forms.Controls
             Point topLeft = new Point(e.Bounds.Left + e.Bounds.Width / 2 - (int)noDataSize.Width / 2,
                 e.Bounds.Top + e.Bounds.Height / 2 - (int)noDataSize.Height);
 
-            e.Graphics.DrawString(noDataText, noDataFont, noDatabrush, topLeft);
+            e.Graphics.DrawString(noDataText, noDataFont, noDataBrush, topLeft);
         }
 
         private void CategoryLookUpEdit_EditValueChanged(object sender, EventArgs e)
