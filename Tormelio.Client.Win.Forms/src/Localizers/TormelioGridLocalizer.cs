@@ -44,7 +44,6 @@ namespace Tormelio.Client.Win.Forms.Localizers
         /// </summary>
         public override string GetLocalizedString(GridStringId id)
         {
-            string str = "";
             switch (id)
             {
                 case GridStringId.MenuColumnSortAscending:
@@ -99,8 +98,7 @@ namespace Tormelio.Client.Win.Forms.Localizers
                     // Every id without a case here falls through to the previous localizer, so
                     // that localizer must be non-null or these lookups throw a
                     // NullReferenceException.
-                    str = PrevLocalizer.GetLocalizedString(id);
-                    return str;
+                    return PrevLocalizer.GetLocalizedString(id);
             }
         }
         #endregion /Public Methods
