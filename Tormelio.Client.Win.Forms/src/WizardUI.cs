@@ -363,8 +363,8 @@ namespace Tormelio.Client.Win.Forms
 			string path = PathHelper.ParsePath(networkPathButtonEdit.Text);
 			if (!string.IsNullOrEmpty(path))
 			{
-				var folderPath = string.Format("{0}\\{1}", path, "folder.eddata");
-				checkEditAutoCreateContent.Checked = !File.Exists(folderPath);
+				var dataFile = string.Format("{0}\\{1}", path, "folder.eddata");
+				checkEditAutoCreateContent.Checked = !File.Exists(dataFile);
 
 				if (!checkEditAutoCreateContent.Checked)
 				{
