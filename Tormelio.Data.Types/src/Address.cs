@@ -63,7 +63,7 @@ namespace Tormelio.Data.Types
                      where p.Country != null
                      group p by p.Country into grouped
                      select grouped.Key)
-                    .ToArray() as string[];
+                    .ToArray();
             }
             return result;
         }
@@ -79,7 +79,7 @@ namespace Tormelio.Data.Types
                      where p.City != null && p.Country == country
                      group p by p.City into grouped
                      select grouped.Key)
-                    .ToArray() as string[];
+                    .ToArray();
             }
             finally
             {

@@ -117,8 +117,8 @@ namespace Tormelio.Data.Types {
             if(DocumentOid != -1) {
                 var data = Session.ExecuteQuery("SELECT Code, Name FROM Document WHERE Oid = " + DocumentOid).ResultSet[0].Rows;
                 if(data.Length > 0) {
-                    _DocumentCode = (string)((object[])data[0].Values)[0];
-                    _DocumentName = (string)((object[])data[0].Values)[1];
+                    _DocumentCode = (string)data[0].Values[0];
+                    _DocumentName = (string)data[0].Values[1];
                 }
             }
         }    

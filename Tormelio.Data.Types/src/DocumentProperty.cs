@@ -49,7 +49,7 @@ namespace Tormelio.Data.Types
             {
                 string[] requiredProperties = new string[] { "Document", "Type", "StringValue", "DateTimeValue", "DecimalValue", "IntValue","GCRecord" };
 
-                if (this.Document != null && requiredProperties.Contains(propertyName as string))
+                if (this.Document != null && requiredProperties.Contains(propertyName))
                 {
                     this.Document.OnPropertyListObjectChanged();
                 }
@@ -283,7 +283,7 @@ namespace Tormelio.Data.Types
                        && p.Name == propertyName 
                        && p.StringValue != null
                  group p by p.StringValue into grouped select grouped.Key)
-                .ToArray() as String[];
+                .ToArray();
             return result;
         }
     }
