@@ -143,10 +143,9 @@ namespace Tormelio.Data.Types {
         }
 
         public static int GetCategoryDocumentListFilter(DevExpress.Xpo.Session session, int categoryOid) {
-            int result = (from category in new XPQuery<Category>(session)
-                          where category.Oid == categoryOid
-                          select category.DocumentListFilter).FirstOrDefault();
-            return result; 
+            return (from category in new XPQuery<Category>(session)
+                    where category.Oid == categoryOid
+                    select category.DocumentListFilter).FirstOrDefault();
         }
     }
 }

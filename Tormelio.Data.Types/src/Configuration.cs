@@ -67,8 +67,7 @@ namespace Tormelio.Data.Types
         {
             using (Session session = new Session())
             {
-                Configuration cfg = GetCurrent(session);
-                return cfg.DatabaseVersion;
+                return GetCurrent(session).DatabaseVersion;
             }
         }
 
