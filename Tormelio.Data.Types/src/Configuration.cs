@@ -57,7 +57,7 @@ namespace Tormelio.Data.Types
 
         public static Configuration GetCurrent(Session session)
         {
-            var settings = from cList in new XPQuery<Configuration>(session) select cList;
+            var settings = from configuration in new XPQuery<Configuration>(session) select configuration;
             if (settings.Count() == 0)
                 throw new Exception("Configuration record not found in database. Please contact developer or restore database from backup.");
             return settings.First();

@@ -273,12 +273,12 @@ namespace Tormelio.Data.Types
 
         public String[]GetUniquePopupValues()
         {
-            var categroryOid = this.Category.Oid;
+            var categoryOid = this.Category.Oid;
             var groupName = Group;
             var propertyName = Name;
             String[] result =
                 (from p in new XPQuery<DocumentProperty>(this.Session)
-                 where p.Category.Oid == categroryOid 
+                 where p.Category.Oid == categoryOid 
                        && p.Group == groupName 
                        && p.Name == propertyName 
                        && p.StringValue != null

@@ -90,12 +90,12 @@ namespace Tormelio.Data.Types {
         public static string[] GetUniqueRegistrationTypeList() {
             string[] storedResultSet;
             using(var uow = new DevExpress.Xpo.Session()) {
-                var customers = new DevExpress.Xpo.XPQuery<Side>(uow)
+                var types = new DevExpress.Xpo.XPQuery<Side>(uow)
                            .Where(p => p.Type != null && p.Enabled == true)
                            .GroupBy(p => p.Type)
                            .Select(grouped => grouped.Key);
 
-                storedResultSet = customers.ToArray();
+                storedResultSet = types.ToArray();
             }
             return storedResultSet;
         }
@@ -104,12 +104,12 @@ namespace Tormelio.Data.Types {
             string[] storedResultSet;
             using (var uow = new DevExpress.Xpo.Session())
             {
-                var customers = new DevExpress.Xpo.XPQuery<Side>(uow)
+                var names = new DevExpress.Xpo.XPQuery<Side>(uow)
                            .Where(p => p.Name != null && p.Enabled == true)
                            .GroupBy(p => p.Name)
                            .Select(grouped => grouped.Key);
 
-                storedResultSet = customers.ToArray();
+                storedResultSet = names.ToArray();
             }
             return storedResultSet;
         }

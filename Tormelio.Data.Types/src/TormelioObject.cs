@@ -31,9 +31,9 @@ namespace Tormelio.Data.Types
 
         #region IDomainObject Members
 
-        void IDomainObject.SetMemberValue(string p, object r)
+        void IDomainObject.SetMemberValue(string memberName, object value)
         {
-            base.SetMemberValue(p, r);
+            base.SetMemberValue(memberName, value);
         }
 
         int IDomainObject.Oid

@@ -32,12 +32,12 @@ namespace Tormelio.Data.Types
 
         public class LoggedInUserInfo
         {
-            public LoggedInUserInfo(int oid, string userName, string firstName, string lastName, UserPermissions p)
+            public LoggedInUserInfo(int oid, string userName, string firstName, string lastName, UserPermissions permissions)
             {
                 Oid = oid;
                 UserName = userName;
                 Name = GetName(firstName, lastName);
-                Permissions = p;
+                Permissions = permissions;
             }
 
             public int? Oid { get; private set; }
@@ -45,9 +45,9 @@ namespace Tormelio.Data.Types
             public string Name { get; private set; }
             public UserPermissions Permissions { get; private set; }
 
-            public bool CheckPermissions(UserPermissions p)
+            public bool CheckPermissions(UserPermissions permissions)
             {
-                return  (Permissions & p) > 0;
+                return  (Permissions & permissions) > 0;
             }
 
         }
@@ -167,7 +167,7 @@ namespace Tormelio.Data.Types
         }
 
 
-        int? patientsCount = null;
+        int? enteredDocumentsCount = null;
         [NonPersistent]
         public int EnteredDocumentsCount
         {
@@ -175,11 +175,11 @@ namespace Tormelio.Data.Types
             {
                 if (Oid != -1)
                 {
-                    if (patientsCount == null)
+                    if (enteredDocumentsCount == null)
                     {
-                        patientsCount = (from r in new XPQuery<Document>(Session) where r.EntryUser.Oid == this.Oid select r).Count();
+                        enteredDocumentsCount = (from r in new XPQuery<Document>(Session) where r.EntryUser.Oid == this.Oid select r).Count();
                     }
-                    return (int)patientsCount;
+                    return (int)enteredDocumentsCount;
                 }
                 return 0;
             }
@@ -382,12 +382,12 @@ namespace Tormelio.Data.Types
         }
 
 
-        public static bool Exists(int p)
+        public static bool Exists(int oid)
         {
             using (Session session = new Session())
             {
                 return (from i in new XPQuery<User>(session)
-                             where i.Oid == p
+                             where i.Oid == oid
                              select i.Oid).Count() > 0;
             }
         }
