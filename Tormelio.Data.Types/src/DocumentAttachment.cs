@@ -27,7 +27,6 @@ namespace Tormelio.Data.Types {
             FileFolder = string.Format("{0:yyyy}", DateTime.Today);
             OpenTimesCount = 0;
 
-            EntryUser = User.GetDefault(Session);
             EntryDate = DateTime.Now;
         }
 
