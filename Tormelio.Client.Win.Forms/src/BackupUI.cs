@@ -136,10 +136,10 @@ namespace Tormelio.Client.Win.Forms {
                     if(!Directory.Exists(actionsFolder)) {
                         Directory.CreateDirectory(actionsFolder);
                     }
-                    string writeRestoreFile = actionsFolder + "\\RestoreLastBackup.tormelio";
+                    string restoreFile = actionsFolder + "\\RestoreLastBackup.tormelio";
                     string fileContent = String.Format("-restore {0}", Service.LastBackupFile);
-                    MsgLog.Info("Writing backup restore file {0}", writeRestoreFile);
-                    File.WriteAllText(writeRestoreFile, fileContent);
+                    MsgLog.Info("Writing backup restore file {0}", restoreFile);
+                    File.WriteAllText(restoreFile, fileContent);
                 }
             } catch(Exception ex) {
                 MsgBox.ShowError(ex);
@@ -255,33 +255,33 @@ namespace Tormelio.Client.Win.Forms {
         /// yearly backups is kept there.
         /// </summary>
         private class BackupSettings : IBackupSettings {
-            IBackupConfiguration BC { get; set; }
+            IBackupConfiguration Config { get; set; }
             public BackupSettings(IBackupConfiguration config) {
-                BC = config;
+                Config = config;
             }
             public int HistoryDays {
-                get { return BC.HistoryDays; }
+                get { return Config.HistoryDays; }
             }
             public int HistoryMonths {
-                get { return BC.HistoryMonths; }
+                get { return Config.HistoryMonths; }
             }
             public int HistoryYears {
-                get { return BC.HistoryYears; }
+                get { return Config.HistoryYears; }
             }
             public DateTime InstallDate {
-                get { return BC.InstallDate; }
+                get { return Config.InstallDate; }
             }
             public DateTime? LastDaily {
-                get { return BC.LastDaily; }
-                set { BC.LastDaily = value; }
+                get { return Config.LastDaily; }
+                set { Config.LastDaily = value; }
             }
             public DateTime? LastMonthly {
-                get { return BC.LastMonthly; }
-                set { BC.LastMonthly = value; }
+                get { return Config.LastMonthly; }
+                set { Config.LastMonthly = value; }
             }
             public DateTime? LastYearly {
-                get { return BC.LastYearly; }
-                set { BC.LastYearly = value; }
+                get { return Config.LastYearly; }
+                set { Config.LastYearly = value; }
             }
         }
         #endregion
